@@ -1,0 +1,806 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace MiriLor.DatabaseORM.Objects.Contract;
+
+/// <summary>
+/// Archived snapshot of ProjectHistory records.
+/// </summary>
+[Table("projhist_archive")]
+public class ProjectHistoryArchive
+{
+    /// <summary>
+    /// This value is part of the composite key, and it keeps only its date part once stored.
+    /// </summary>
+    [Column("transfer_date")]
+    public required DateTime TransferDate { get; set; }
+
+    [Column("proj")]
+    public required string ProjectCode { get; set; }
+
+    /// <summary>
+    /// Navigation loaded through ProjectCode joined to the project's ProjectCode rather than to its
+    /// primary key. It is null unless it is loaded or included in the query.
+    /// </summary>
+    public virtual Project? Project { get; set; }
+
+    [Column("cal_year")]
+    public required string CalendarYear { get; set; }
+
+    [Column("month")]
+    public required string Month { get; set; }
+
+    [Column("eop_transfer_fl")]
+    public string? EopTransferFlag { get; set; }
+
+    [Column("eop_status_242")]
+    public string? EopStatus242 { get; set; }
+
+    [Column("eop_revised")]
+    public decimal? EopRevised { get; set; }
+
+    [Column("eop_ar_committed")]
+    public decimal? EopArCommitted { get; set; }
+
+    [Column("eop_ar_invoiced")]
+    public decimal? EopArInvoiced { get; set; }
+
+    [Column("eop_ar_received")]
+    public decimal? EopArReceived { get; set; }
+
+    [Column("eop_ar_retention")]
+    public decimal? EopArRetention { get; set; }
+
+    [Column("eop_ar_invoiced_1000")]
+    public decimal? EopArInvoiced1000 { get; set; }
+
+    [Column("eop_ar_received_1000")]
+    public decimal? EopArReceived1000 { get; set; }
+
+    [Column("eop_ar_invoiced_addit")]
+    public decimal? EopArInvoicedAdditional { get; set; }
+
+    [Column("eop_ar_received_addit")]
+    public decimal? EopArReceivedAdditional { get; set; }
+
+    [Column("eop_ar_forecast_claim_val")]
+    public decimal? EopArForecastClaimValue { get; set; }
+
+    [Column("eop_ap_budget")]
+    public decimal? EopApBudget { get; set; }
+
+    [Column("eop_ap_committed")]
+    public decimal? EopApCommitted { get; set; }
+
+    [Column("eop_ap_approved")]
+    public decimal? EopApApproved { get; set; }
+
+    [Column("eop_ap_discount")]
+    public decimal? EopApDiscount { get; set; }
+
+    [Column("eop_ap_paid")]
+    public decimal? EopApPaid { get; set; }
+
+    [Column("eop_ap_retention")]
+    public decimal? EopApRetention { get; set; }
+
+    [Column("eop_ap_order_accrued")]
+    public decimal? EopApOrderAccrued { get; set; }
+
+    [Column("eop_cur_cont_calc")]
+    public decimal? EopCurrentContributionCalculated { get; set; }
+
+    [Column("eop_mgt_cont_final")]
+    public decimal? EopManagementContributionFinal { get; set; }
+
+    [Column("eop_mgt_cont_earned")]
+    public decimal? EopManagementContributionEarned { get; set; }
+
+    [Column("eop_mgt_turn")]
+    public decimal? EopManagementTurn { get; set; }
+
+    [Column("eop_mgt_fcst")]
+    public decimal? EopManagementForecast { get; set; }
+
+    [Column("eop_sys_fcst")]
+    public decimal? EopSystemForecast { get; set; }
+
+    [Column("eop_mgt_fcst_date")]
+    public DateTime? EopManagementForecastDate { get; set; }
+
+    [Column("eop_approved_varies")]
+    public decimal? EopApprovedVaries { get; set; }
+
+    [Column("eop_approved_varies_1000")]
+    public decimal? EopApprovedVaries1000 { get; set; }
+
+    [Column("eop_submitted_varies")]
+    public decimal? EopSubmittedVaries { get; set; }
+
+    [Column("eop_submitted_varies_1000")]
+    public decimal? EopSubmittedVaries1000 { get; set; }
+
+    [Column("eop_ballpark_varies")]
+    public decimal? EopBallparkVaries { get; set; }
+
+    [Column("eop_ballpark_varies_1000")]
+    public decimal? EopBallparkVaries1000 { get; set; }
+
+    [Column("eop_safe_val_varies")]
+    public decimal? EopSafeValueVaries { get; set; }
+
+    [Column("eop_safe_val_varies_1000")]
+    public decimal? EopSafeValueVaries1000 { get; set; }
+
+    [Column("eop_r_and_f")]
+    public decimal? EopRiseAndFall { get; set; }
+
+    [Column("eop_contingency")]
+    public decimal? EopContingency { get; set; }
+
+    [Column("eop_liq_d6")]
+    public decimal? EopLiquidityDay6 { get; set; }
+
+    [Column("eop_liq_d14")]
+    public decimal? EopLiquidityDay14 { get; set; }
+
+    [Column("eop_liq_d22")]
+    public decimal? EopLiquidityDay22 { get; set; }
+
+    [Column("eop_liq_eop")]
+    public decimal? EopLiquidityEndOfMonth { get; set; }
+
+    [Column("eop_f_t_date")]
+    public DateTime? EopFirstTransactionDate { get; set; }
+
+    [Column("eop_l_t_date")]
+    public DateTime? EopLastTransactionDate { get; set; }
+
+    [Column("eop_orig_start_date")]
+    public DateTime? EopOriginalStartDate { get; set; }
+
+    [Column("eop_orig_finish_date")]
+    public DateTime? EopOriginalFinishDate { get; set; }
+
+    [Column("eop_ach_pract_comp_date")]
+    public DateTime? EopAchievedPracticalCompletionDate { get; set; }
+
+    [Column("eop_for_pract_comp_date")]
+    public DateTime? EopForecastPracticalCompletionDate { get; set; }
+
+    [Column("eop_for_offsite_date")]
+    public DateTime? EopForecastOffsiteDate { get; set; }
+
+    [Column("eop_for_paper_finish_date")]
+    public DateTime? EopForecastPaperFinishDate { get; set; }
+
+    [Column("eop_eot_finish_date")]
+    public DateTime? EopEotFinishDate { get; set; }
+
+    [Column("eop_eot_def_finish_date")]
+    public DateTime? EopEotDefectsFinishDate { get; set; }
+
+    [Column("eop_eot_submitted")]
+    public decimal? EopEotSubmitted { get; set; }
+
+    [Column("eop_eot_ballpark")]
+    public decimal? EopEotBallpark { get; set; }
+
+    [Column("eop_eot_approved")]
+    public decimal? EopEotApproved { get; set; }
+
+    [Column("eop_prac_com_days")]
+    public decimal? EopPracticalCompletionDays { get; set; }
+
+    [Column("eop_defect_dur")]
+    public decimal? EopDefectDuration { get; set; }
+
+    [Column("eop_risks_urgent")]
+    public decimal? EopRisksUrgent { get; set; }
+
+    [Column("eop_risks_normal")]
+    public decimal? EopRisksNormal { get; set; }
+
+    [Column("eop_risks_underway")]
+    public decimal? EopRisksUnderway { get; set; }
+
+    [Column("eop_risks_completed")]
+    public decimal? EopRisksCompleted { get; set; }
+
+    [Column("eop_group_income")]
+    public decimal? EopGroupIncome { get; set; }
+
+    [Column("eop_incoming_urgent")]
+    public decimal? EopIncomingUrgent { get; set; }
+
+    [Column("eop_incoming_normal")]
+    public decimal? EopIncomingNormal { get; set; }
+
+    [Column("eop_incoming_underway")]
+    public decimal? EopIncomingUnderway { get; set; }
+
+    [Column("eop_incoming_completed")]
+    public decimal? EopIncomingCompleted { get; set; }
+
+    [Column("ar_invoiced")]
+    public decimal? ArInvoiced { get; set; }
+
+    [Column("ar_received")]
+    public decimal? ArReceived { get; set; }
+
+    [Column("ap_approved")]
+    public decimal? ApApproved { get; set; }
+
+    [Column("ap_paid")]
+    public decimal? ApPaid { get; set; }
+
+    [Column("prepay")]
+    public decimal? Prepay { get; set; }
+
+    [Column("ap_order_accrued")]
+    public decimal? ApOrderAccrued { get; set; }
+
+    [Column("cur_cont_calc")]
+    public decimal? CurrentContributionCalculated { get; set; }
+
+    [Column("turnover_fye")]
+    public decimal? TurnoverFye { get; set; }
+
+    [Column("mgt_cont_final")]
+    public decimal? ManagementContributionFinal { get; set; }
+
+    [Column("mgt_turn")]
+    public decimal? ManagementTurn { get; set; }
+
+    [Column("mgt_cont_earned")]
+    public decimal? ManagementContributionEarned { get; set; }
+
+    [Column("mgt_accrued")]
+    public decimal? ManagementAccrued { get; set; }
+
+    [Column("ar_invoiced_1000")]
+    public decimal? ArInvoiced1000 { get; set; }
+
+    [Column("ar_received_1000")]
+    public decimal? ArReceived1000 { get; set; }
+
+    [Column("ar_invoiced_addit")]
+    public decimal? ArInvoicedAdditional { get; set; }
+
+    [Column("ar_received_addit")]
+    public decimal? ArReceivedAdditional { get; set; }
+
+    [Column("snapshot_date")]
+    public DateTime? SnapshotDate { get; set; }
+
+    [Column("ar_oncosts")]
+    public decimal? ArOncosts { get; set; }
+
+    [Column("ar_old_oncosts")]
+    public decimal? ArOldOncosts { get; set; }
+
+    [Column("ap_otheramt")]
+    public decimal? ApOtherAmount { get; set; }
+
+    [Column("ap_old_otheramt")]
+    public decimal? ApOldOtherAmount { get; set; }
+
+    [Column("ap_input_tax")]
+    public decimal? ApInputTax { get; set; }
+
+    [Column("tb_date")]
+    public DateTime? TrialBalanceDate { get; set; }
+
+    [Column("eop_total_contract_values")]
+    public decimal? EopTotalContractValues { get; set; }
+
+    [Column("eop_ar_deposit")]
+    public decimal? EopArDeposit { get; set; }
+
+    [Column("ar_deposit")]
+    public decimal? ArDeposit { get; set; }
+
+    [Column("eop_fcst_income_addit")]
+    public decimal? EopForecastIncomeAdditional { get; set; }
+
+    [Column("fcst_income_addit")]
+    public decimal? ForecastIncomeAdditional { get; set; }
+
+    /// <summary>
+    /// Must be called from the context's model building, because the key, column types, lengths and
+    /// the project relation are set only here. The attributes on the properties give just the
+    /// column names.
+    /// </summary>
+    public static void ConfigureModelBuilder(ModelBuilder modelBuilder)
+    {
+        modelBuilder.Entity<ProjectHistoryArchive>(entity =>
+        {
+            // The key is transfer date, project code, year and month together, so a project may
+            // hold one archived snapshot per month for each transfer date. Archiving the same
+            // month twice on the same date collides on this key, while a later transfer date adds
+            // a second row for that month instead of replacing the first.
+            entity.HasKey(e => new
+            {
+                e.TransferDate,
+                e.ProjectCode,
+                e.CalendarYear,
+                e.Month
+            });
+
+            // Outgoing, a value whose Kind is not Utc goes through ToUniversalTime, so a Local or
+            // Unspecified value is treated as local time and shifted by the server's offset before
+            // the column's date type drops the time of day. Near midnight this can move the stored
+            // date by one day, so callers should pass a UTC value whose date part is already the
+            // intended transfer date. Incoming values are only stamped Utc and never shifted, so a
+            // read-then-save round trip keeps the same date.
+            entity.Property(e => e.TransferDate)
+                .HasColumnName("transfer_date")
+                .HasColumnType("date")
+                .IsRequired()
+                .HasConversion(
+                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
+
+            // At most 7 characters. The same value is the foreign key to the project's
+            // ProjectCode, so the two lengths must stay compatible.
+            entity.Property(e => e.ProjectCode)
+                .HasColumnName("proj")
+                .HasMaxLength(7)
+                .IsRequired();
+
+            // The year is stored as text of at most 4 characters, so ordering and filtering
+            // compare strings rather than numbers.
+            entity.Property(e => e.CalendarYear)
+                .HasColumnName("cal_year")
+                .HasMaxLength(4)
+                .IsRequired();
+
+            // At most 2 characters, and compared as text. If months are written without padding,
+            // "10" sorts before "9", so range queries depend on how writers format the value.
+            entity.Property(e => e.Month)
+                .HasColumnName("month")
+                .HasMaxLength(2)
+                .IsRequired();
+
+            // Holds a single character, and null is allowed.
+            entity.Property(e => e.EopTransferFlag)
+                .HasColumnName("eop_transfer_fl")
+                .HasMaxLength(1);
+
+            // Holds a single character, and null is allowed.
+            entity.Property(e => e.EopStatus242)
+                .HasColumnName("eop_status_242")
+                .HasMaxLength(1);
+
+            // Money columns use numeric(20,2): up to 18 digits before the point and 2 after.
+            // PostgreSQL rounds extra decimals to 2 places, so 12.345 is stored as 12.35, and it
+            // rejects values whose whole part is too large.
+            entity.Property(e => e.EopRevised)
+                .HasColumnName("eop_revised")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArCommitted)
+                .HasColumnName("eop_ar_committed")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArInvoiced)
+                .HasColumnName("eop_ar_invoiced")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArReceived)
+                .HasColumnName("eop_ar_received")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArRetention)
+                .HasColumnName("eop_ar_retention")
+                .HasColumnType("numeric(20,2)");
+
+            // Also numeric(20,2), even though the name ends in 1000. The column does no scaling
+            // itself, so whatever scale the writer uses is stored as given.
+            entity.Property(e => e.EopArInvoiced1000)
+                .HasColumnName("eop_ar_invoiced_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArReceived1000)
+                .HasColumnName("eop_ar_received_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArInvoicedAdditional)
+                .HasColumnName("eop_ar_invoiced_addit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArReceivedAdditional)
+                .HasColumnName("eop_ar_received_addit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArForecastClaimValue)
+                .HasColumnName("eop_ar_forecast_claim_val")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApBudget)
+                .HasColumnName("eop_ap_budget")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApCommitted)
+                .HasColumnName("eop_ap_committed")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApApproved)
+                .HasColumnName("eop_ap_approved")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApDiscount)
+                .HasColumnName("eop_ap_discount")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApPaid)
+                .HasColumnName("eop_ap_paid")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApRetention)
+                .HasColumnName("eop_ap_retention")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApOrderAccrued)
+                .HasColumnName("eop_ap_order_accrued")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopCurrentContributionCalculated)
+                .HasColumnName("eop_cur_cont_calc")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopManagementContributionFinal)
+                .HasColumnName("eop_mgt_cont_final")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopManagementContributionEarned)
+                .HasColumnName("eop_mgt_cont_earned")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopManagementTurn)
+                .HasColumnName("eop_mgt_turn")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopManagementForecast)
+                .HasColumnName("eop_mgt_fcst")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopSystemForecast)
+                .HasColumnName("eop_sys_fcst")
+                .HasColumnType("numeric(20,2)");
+
+            // Same round trip as the transfer date, with null passed through in both directions so
+            // an absent date stays null. The date column type drops the time of day after the UTC
+            // shift, so a Local value near midnight can be stored as the neighbouring day.
+            entity.Property(e => e.EopManagementForecastDate)
+                .HasColumnName("eop_mgt_fcst_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopApprovedVaries)
+                .HasColumnName("eop_approved_varies")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopApprovedVaries1000)
+                .HasColumnName("eop_approved_varies_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopSubmittedVaries)
+                .HasColumnName("eop_submitted_varies")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopSubmittedVaries1000)
+                .HasColumnName("eop_submitted_varies_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopBallparkVaries)
+                .HasColumnName("eop_ballpark_varies")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopBallparkVaries1000)
+                .HasColumnName("eop_ballpark_varies_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopSafeValueVaries)
+                .HasColumnName("eop_safe_val_varies")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopSafeValueVaries1000)
+                .HasColumnName("eop_safe_val_varies_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopRiseAndFall)
+                .HasColumnName("eop_r_and_f")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopContingency)
+                .HasColumnName("eop_contingency")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopLiquidityDay6)
+                .HasColumnName("eop_liq_d6")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopLiquidityDay14)
+                .HasColumnName("eop_liq_d14")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopLiquidityDay22)
+                .HasColumnName("eop_liq_d22")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopLiquidityEndOfMonth)
+                .HasColumnName("eop_liq_eop")
+                .HasColumnType("numeric(20,2)");
+
+            // Same null-preserving UTC conversion as the other date columns. Keep it on every date
+            // property, because a property without it reads back with an Unspecified Kind while
+            // the rest read back as Utc.
+            entity.Property(e => e.EopFirstTransactionDate)
+                .HasColumnName("eop_f_t_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopLastTransactionDate)
+                .HasColumnName("eop_l_t_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopOriginalStartDate)
+                .HasColumnName("eop_orig_start_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopOriginalFinishDate)
+                .HasColumnName("eop_orig_finish_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopAchievedPracticalCompletionDate)
+                .HasColumnName("eop_ach_pract_comp_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopForecastPracticalCompletionDate)
+                .HasColumnName("eop_for_pract_comp_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopForecastOffsiteDate)
+                .HasColumnName("eop_for_offsite_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopForecastPaperFinishDate)
+                .HasColumnName("eop_for_paper_finish_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopEotFinishDate)
+                .HasColumnName("eop_eot_finish_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopEotDefectsFinishDate)
+                .HasColumnName("eop_eot_def_finish_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            // numeric(6,1) allows up to 99999.9 with one decimal place, so 12.25 is stored as
+            // 12.3, and a value of 100000 or more is rejected by the database.
+            entity.Property(e => e.EopEotSubmitted)
+                .HasColumnName("eop_eot_submitted")
+                .HasColumnType("numeric(6,1)");
+
+            entity.Property(e => e.EopEotBallpark)
+                .HasColumnName("eop_eot_ballpark")
+                .HasColumnType("numeric(6,1)");
+
+            entity.Property(e => e.EopEotApproved)
+                .HasColumnName("eop_eot_approved")
+                .HasColumnType("numeric(6,1)");
+
+            entity.Property(e => e.EopPracticalCompletionDays)
+                .HasColumnName("eop_prac_com_days")
+                .HasColumnType("numeric(6,1)");
+
+            // numeric(6,2) allows up to 9999.99, which is a narrower whole-number range than the
+            // numeric(6,1) columns above.
+            entity.Property(e => e.EopDefectDuration)
+                .HasColumnName("eop_defect_dur")
+                .HasColumnType("numeric(6,2)");
+
+            // numeric(4,0) stores whole numbers up to 9999. A fractional decimal is rounded to a
+            // whole number, and a value of 10000 or more is rejected.
+            entity.Property(e => e.EopRisksUrgent)
+                .HasColumnName("eop_risks_urgent")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopRisksNormal)
+                .HasColumnName("eop_risks_normal")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopRisksUnderway)
+                .HasColumnName("eop_risks_underway")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopRisksCompleted)
+                .HasColumnName("eop_risks_completed")
+                .HasColumnType("numeric(4,0)");
+
+            // Unlike the counts around it, this column is a money column with two decimal places.
+            entity.Property(e => e.EopGroupIncome)
+                .HasColumnName("eop_group_income")
+                .HasColumnType("numeric(20,2)");
+
+            // numeric(4,0), the same whole-number limit of 9999 as the risk counts.
+            entity.Property(e => e.EopIncomingUrgent)
+                .HasColumnName("eop_incoming_urgent")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopIncomingNormal)
+                .HasColumnName("eop_incoming_normal")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopIncomingUnderway)
+                .HasColumnName("eop_incoming_underway")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.EopIncomingCompleted)
+                .HasColumnName("eop_incoming_completed")
+                .HasColumnType("numeric(4,0)");
+
+            entity.Property(e => e.ArInvoiced)
+                .HasColumnName("ar_invoiced")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArReceived)
+                .HasColumnName("ar_received")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApApproved)
+                .HasColumnName("ap_approved")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApPaid)
+                .HasColumnName("ap_paid")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.Prepay)
+                .HasColumnName("prepay")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApOrderAccrued)
+                .HasColumnName("ap_order_accrued")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.CurrentContributionCalculated)
+                .HasColumnName("cur_cont_calc")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.TurnoverFye)
+                .HasColumnName("turnover_fye")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ManagementContributionFinal)
+                .HasColumnName("mgt_cont_final")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ManagementTurn)
+                .HasColumnName("mgt_turn")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ManagementContributionEarned)
+                .HasColumnName("mgt_cont_earned")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ManagementAccrued)
+                .HasColumnName("mgt_accrued")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArInvoiced1000)
+                .HasColumnName("ar_invoiced_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArReceived1000)
+                .HasColumnName("ar_received_1000")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArInvoicedAdditional)
+                .HasColumnName("ar_invoiced_addit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArReceivedAdditional)
+                .HasColumnName("ar_received_addit")
+                .HasColumnType("numeric(20,2)");
+
+            // Same nullable UTC conversion as the other dates. Only the date part is kept once the
+            // value has been shifted to UTC.
+            entity.Property(e => e.SnapshotDate)
+                .HasColumnName("snapshot_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.ArOncosts)
+                .HasColumnName("ar_oncosts")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArOldOncosts)
+                .HasColumnName("ar_old_oncosts")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApOtherAmount)
+                .HasColumnName("ap_otheramt")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApOldOtherAmount)
+                .HasColumnName("ap_old_otheramt")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ApInputTax)
+                .HasColumnName("ap_input_tax")
+                .HasColumnType("numeric(20,2)");
+
+            // Same nullable UTC conversion as the other dates. Only the date part is kept once the
+            // value has been shifted to UTC.
+            entity.Property(e => e.TrialBalanceDate)
+                .HasColumnName("tb_date")
+                .HasColumnType("date")
+                .HasConversion(
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+
+            entity.Property(e => e.EopTotalContractValues)
+                .HasColumnName("eop_total_contract_values")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopArDeposit)
+                .HasColumnName("eop_ar_deposit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ArDeposit)
+                .HasColumnName("ar_deposit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.EopForecastIncomeAdditional)
+                .HasColumnName("eop_fcst_income_addit")
+                .HasColumnType("numeric(20,2)");
+
+            entity.Property(e => e.ForecastIncomeAdditional)
+                .HasColumnName("fcst_income_addit")
+                .HasColumnType("numeric(20,2)");
+
+            //FK 
+            entity.HasOne(e => e.Project)
+                .WithMany()
+                .HasForeignKey(e => e.ProjectCode)
+                .HasPrincipalKey(p => p.ProjectCode)
+                .OnDelete(DeleteBehavior.NoAction);
+        });
+    }
+}
