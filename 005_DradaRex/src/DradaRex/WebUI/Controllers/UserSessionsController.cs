@@ -37,7 +37,7 @@ public class UserSessionsController : ControllerBase
 
         // Ending another user's session needs Administrator level on the terminate feature, not
         // group membership.
-        if (!await _securityLevel.HasLevelAsync(actor, SecurityFeature.SysTerminateUser, SecurityLevel.Administrator))
+        if (!await _securityLevel.HasLevelAsync(actor, SecurityFeature.UserSessionManagement, SecurityLevel.LEVEL_EIGHT))
         {
             return Forbid();
         }

@@ -39,14 +39,14 @@ public class UserSessionQueryService
     {
         // 1. Resolve context
         _sessionState.Hydrate(user);
-        var currentUserLevel = SecurityLevel.None;
+        var currentUserLevel = SecurityLevel.LEVEL_ZERO;
         // Without an identity name, the level stays None, so every row is marked as not
         // terminable.
         if (user.Identity?.Name is { } username)
         {
             // Runs after Hydrate, so the user's CDB record wins over the active_database claim.
             await _sessionState.SyncWithDatabaseAsync(username, _dbFactory);
-            currentUserLevel = await _securityLevel.GetLevelAsync(username, SecurityFeature.UserList); 
+            currentUserLevel = await _securityLevel.GetLevelAsync(username, SecurityFeature.UserSessionManagement); 
         }
 
         var contractNumber = ContractInformation.GetContractNumber();
@@ -119,7 +119,7 @@ public class UserSessionQueryService
 
                 // The level check comes first, so a low-level viewer always sees the level reason,
                 // even for protected users.
-                if (currentUserLevel < SecurityLevel.SystemAdministrator)
+                if (currentUserLevel < SecurityLevel.LEVEL_EIGHT)
                 {
                     canTerminate = false;
                     disabledReason = "Your security level is too low to terminate sessions (Level 8 required).";

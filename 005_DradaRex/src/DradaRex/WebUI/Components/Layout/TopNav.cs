@@ -106,8 +106,8 @@ namespace DradaRex.WebUI.Components.Layout
                 __builder2.OpenComponent<Components.Security.ZendazaSecurityLevel>(33);
                 // Session management is shown only when the user has at least READ on
                 // USER_SESSIONS, as ZendazaSecurityLevel decides.
-                __builder2.AddComponentParameter(34, "Feature", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityFeature>(SecurityFeature.USER_SESSIONS));
-                __builder2.AddComponentParameter(35, "RequiredLevel", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityLevel>(SecurityLevel.READ));
+                __builder2.AddComponentParameter(34, "Feature", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityFeature>(SecurityFeature.UserSessionManagement));
+                __builder2.AddComponentParameter(35, "RequiredLevel", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityLevel>(SecurityLevel.LEVEL_ONE));
                 __builder2.AddAttribute(36, "Authorized", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
                 {
                     __builder3.OpenComponent<Microsoft.AspNetCore.Components.Routing.NavLink>(37);
