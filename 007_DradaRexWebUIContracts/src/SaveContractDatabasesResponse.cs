@@ -11,6 +11,11 @@ public sealed record SaveContractDatabasesResponse
     /// scheduled.
     /// </summary>
     public IReadOnlyList<ProvisioningTicket> Provisioning { get; init; } = [];
+
+    /// <summary>
+    /// The server's refusal, when the save was not accepted; <c>null</c> on success.
+    /// </summary>
+    public string? Error { get; init; }
 }
 
 /// <summary>
@@ -58,9 +63,9 @@ public sealed record ProvisioningProgress
     /// <summary>
     /// Friendly name of the step currently running.
     /// </summary>
-    public string CurrentStep { get; init; } = string.Empty;
+    public string? CurrentStep { get; init; }
 
-    public string Message { get; init; } = string.Empty;
+    public string? Message { get; init; }
 
     /// <summary>
     /// True once the operation has finished.

@@ -1,0 +1,6 @@
+namespace DradaRex.WebUI.Contracts;
+
+public sealed record SetLicenseLimitRequest
+{
+    public int Limit { get; init; }
+}
