@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
+
+namespace MiriLor.DatabaseORM.Objects.Common;
+
+/// <summary>
+/// Row of the cdb_devices_m table. Nothing outside the context reads it, so only its key is mapped.
+/// </summary>
+[Table("cdb_devices_m")]
+public class CdbMasterDevice
+{
+    [Column("device")]
+    public required string DeviceId { get; set; }
+
+    public static void ConfigureModelBuilder(ModelBuilder modelBuilder)
+    {
+        modelBuilder.Entity<CdbMasterDevice>(entity =>
+        {
+            entity.ToTable("cdb_devices_m");
+            entity.HasKey(e => e.DeviceId);
+        });
+    }
+}

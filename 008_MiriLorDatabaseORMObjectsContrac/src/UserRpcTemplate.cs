@@ -1,0 +1,26 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
+
+namespace MiriLor.DatabaseORM.Objects.Contract;
+
+/// <summary>
+/// Row of the rpctemplates_u table. Nothing outside the context reads it, so only its key is mapped.
+/// </summary>
+[Table("rpctemplates_u")]
+public class UserRpcTemplate
+{
+    [Column("sent_group_660")]
+    public required string SentGroup660 { get; set; }
+
+    [Column("template_id")]
+    public required string TemplateId { get; set; }
+
+    public static void ConfigureModelBuilder(ModelBuilder modelBuilder)
+    {
+        modelBuilder.Entity<UserRpcTemplate>(entity =>
+        {
+            entity.ToTable("rpctemplates_u");
+            entity.HasKey(e => new { e.SentGroup660, e.TemplateId });
+        });
+    }
+}
