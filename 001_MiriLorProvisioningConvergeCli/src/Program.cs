@@ -123,7 +123,7 @@ internal static class Program
         foreach (var outcome in result.Outcomes)
         {
             // Fixed widths of 13 and 10 keep the step, state and detail columns aligned.
-            Console.WriteLine($"  {outcome.Step,-13} {outcome.State,-10} {outcome.Detail}");
+            Console.WriteLine($"  {outcome.Step,-13} {outcome.After,-10} {outcome.Message}");
         }
 
         if (result.Fault is { } fault)
@@ -139,7 +139,7 @@ internal static class Program
             Console.WriteLine("  still outstanding:");
 
             foreach (var step in result.FinalStatus.Steps
-                                       .Where(s => s.State is StepState.NeedsRepair or StepState.NotDone))
+                                       .Where(s => s.State is StepState.Incomplete or StepState.Missing))
             {
                 Console.WriteLine($"    {step.Step,-13} {step.Detail}");
             }

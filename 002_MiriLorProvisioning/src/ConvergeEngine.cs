@@ -54,10 +54,10 @@ public sealed class ConvergeEngine
         // runs no pass at all.
         for (var pass = 1; pass <= MaxPasses && !status.IsComplete; pass++)
         {
-            // Anything below Completed counts as outstanding, so the comparison relies on the enum
+            // Anything below Complete counts as outstanding, so the comparison relies on the enum
             // order of StepState. Sorting by the step value runs the tools in the enum's declared
             // order, cluster first, then directories and so on.
-            var outstanding = status.Steps.Where(s => s.State < StepState.Completed)
+            var outstanding = status.Steps.Where(s => s.State < StepState.Complete)
                                           .Select(s => s.Step)
                                           .OrderBy(s => s)
                                           .ToList();
@@ -75,17 +75,18 @@ public sealed class ConvergeEngine
 
                 // In a preview every outstanding step is reported as Skipped, so anyDone stays
                 // false and nothing is run.
-                var outcome = dryRun
-                    ? new StepOutcome { Step = step, State = StepState.Skipped, Detail = $"would run: {DescribeAction(step, database)}" }
-                    : await ExecuteAsync(step, database, displayName, status, ct);
+                var outcome = (dryRun
+                    ? new StepOutcome { Step = step, After = StepState.Skipped, Message = $"would run: {DescribeAction(step, database)}" }
+                    : await ExecuteAsync(step, database, displayName, status, ct))
+                    with { Before = status.Steps.First(s => s.Step == step).State };
 
                 outcomes.Add(outcome);
-                if (outcome.State == StepState.Completed)
+                if (outcome.After == StepState.Complete)
                 {
                     anyDone = true;
                 }
 
-                if (outcome.State == StepState.Failed)
+                if (outcome.After == StepState.Failed)
                 {
                     // A failed step ends the run: the database is reported as having failed rather than pretending to have
                     // converged.
@@ -97,9 +98,9 @@ public sealed class ConvergeEngine
                         FinalStatus = await _reader.GetDatabaseStatusAsync(database, ct),
                         Fault = new ProvisioningFault
                         {
-                            Code = ProvisioningFaultCode.PartiallyProvisioned,
+                            Code = ProvisioningFaultCode.StepFailed,
                             Step = step,
-                            Message = outcome.Detail ?? "the step failed"
+                            Message = outcome.Message
                         }
                     };
                 }
@@ -160,7 +161,7 @@ public sealed class ConvergeEngine
             case ProvisioningStep.Directories:
                 return await RunToolAsync(step, started, _options.DirectoryTool, [database], ct);
 
-            case ProvisioningStep.Structure:
+            case ProvisioningStep.Schema:
                 return await RunToolAsync(step, started,
                     Path.Combine(_options.DatabaseRoot, "build-schema.sh"),
                     [TierOf(database), database, status.Port.ToString(), "pub"], ct);
@@ -169,13 +170,13 @@ public sealed class ConvergeEngine
                 return await RunToolAsync(step, started, "/usr/local/zendaza/bin/zendaza-db-migrate",
                     [database, status.Port.ToString()], ct);
 
-            case ProvisioningStep.RequiredData:
-            case ProvisioningStep.ReferenceData:
+            case ProvisioningStep.Provisioning:
+            case ProvisioningStep.Seed:
                 // Both data steps run the same seed tool, so a pass with both outstanding runs it
                 // twice; this relies on the tool being safe to repeat.
                 return await RunToolAsync(step, started, "/usr/local/zendaza/bin/zendaza-db-seed", [database], ct);
 
-            case ProvisioningStep.List:
+            case ProvisioningStep.Registration:
                 return Register(step, database, displayName, started);
 
             default:
@@ -222,7 +223,7 @@ public sealed class ConvergeEngine
 
         Report("    " + result.LastLine);
         return result.Succeeded
-            ? Outcome(step, StepState.Completed, started, $"created {cluster} on {port}")
+            ? Outcome(step, StepState.Complete, started, $"created {cluster} on {port}")
             : Outcome(step, StepState.Failed, started, $"pg_createcluster exit {result.ExitCode}: {result.LastLine}");
     }
 
@@ -239,7 +240,7 @@ public sealed class ConvergeEngine
         var result = await _runner.RunAsync(tool, args, ct);
         Report("    " + result.LastLine);
         return result.Succeeded
-            ? Outcome(step, StepState.Completed, started, result.LastLine)
+            ? Outcome(step, StepState.Complete, started, result.LastLine)
             : Outcome(step, StepState.Failed, started, $"exit {result.ExitCode}: {result.LastLine}");
     }
 
@@ -259,16 +260,16 @@ public sealed class ConvergeEngine
             // The append happens against a fresh read of the list, so entries added since are kept.
             var list = DatabaseInformation.GetContractDatabases().ToList();
             // The ordinal match makes the step repeatable. A second run finds the entry and
-            // reports it Completed without writing.
+            // reports it Complete without writing.
             if (list.Any(d => string.Equals(d.Database, database, StringComparison.Ordinal)))
             {
-                return Outcome(step, StepState.Completed, started, "already listed");
+                return Outcome(step, StepState.Complete, started, "already listed");
             }
 
             list.Add(new ContractDatabase { Database = database, Name = displayName });
 
             DatabaseInformation.SaveContractDatabases(list);
-            return Outcome(step, StepState.Completed, started, $"listed as \"{displayName}\"");
+            return Outcome(step, StepState.Complete, started, $"listed as \"{displayName}\"");
         }
         catch (Exception exception) when (exception is IOException or ArgumentException or UnauthorizedAccessException)
         {
@@ -282,10 +283,10 @@ public sealed class ConvergeEngine
     {
         ProvisioningStep.Cluster => $"pg_createcluster for {database}",
         ProvisioningStep.Directories => $"update_db_dirs.bash {database}",
-        ProvisioningStep.Structure => $"build-schema.sh for {database}",
+        ProvisioningStep.Schema => $"build-schema.sh for {database}",
         ProvisioningStep.Migrations => $"zendaza-db-migrate {database}",
-        ProvisioningStep.RequiredData or ProvisioningStep.ReferenceData => $"zendaza-db-seed {database}",
-        ProvisioningStep.List => "add it to the site contract list",
+        ProvisioningStep.Provisioning or ProvisioningStep.Seed => $"zendaza-db-seed {database}",
+        ProvisioningStep.Registration => "add it to the site contract list",
         _ => "nothing"
     };
 
@@ -302,8 +303,8 @@ public sealed class ConvergeEngine
     private static StepOutcome Outcome(ProvisioningStep step, StepState state, Stopwatch started, string? detail) => new()
     {
         Step = step,
-        State = state,
-        Detail = detail,
+        After = state,
+        Message = detail ?? string.Empty,
         Duration = started.Elapsed
     };
 

@@ -72,7 +72,7 @@ static class Program
                     // The contract header is text-only; JSON output carries just the database
                     // list, so login_db and common states never reach JSON.
                     if (!json && !quiet) WriteContractHeader(c);
-                    databases.AddRange(c.Databases);
+                    databases.AddRange(c.Members);
                 }
                 else
                 {
@@ -123,7 +123,7 @@ static class Program
     {
         StepState.Complete => "ok      ",
         StepState.Skipped => "skipped ",
-        StepState.Partial => "partial ",
+        StepState.Incomplete => "partial ",
         StepState.Missing => "MISSING ",
         StepState.Failed => "FAILED  ",
         _ => "?       ",

@@ -32,4 +32,10 @@ public sealed record ContractStatus
 
     /// <summary>Gets the per-database status for consumers that need more than the aggregate.</summary>
     public required IReadOnlyList<DatabaseStatus> Members { get; init; }
+
+    /// <summary>Gets the login database's state: its first outstanding step, or its last when complete.</summary>
+    public required StepStatus LoginDatabase { get; init; }
+
+    /// <summary>Gets the common database's state, summarised as <see cref="LoginDatabase"/> is.</summary>
+    public required StepStatus CommonDatabase { get; init; }
 }

@@ -55,6 +55,18 @@ public sealed record DatabaseStatus
     /// <summary>Gets the step the database has completed, or <see langword="null"/> when unknown.</summary>
     public ProvisioningStep? CompletedTo { get; init; }
 
+    /// <summary>Gets the PostgreSQL port: the cluster's own, or the one a new cluster would get.</summary>
+    public int Port { get; init; }
+
+    /// <summary>Gets the name the site contract list gives the database; <see langword="null"/> when unlisted.</summary>
+    public string? DisplayName { get; init; }
+
+    /// <summary>Gets every step that applies to the database, in execution order.</summary>
+    public IReadOnlyList<StepStatus> Steps { get; init; } = [];
+
+    /// <summary>Gets whether every step is complete.</summary>
+    public bool IsComplete => Steps.Count > 0 && Steps.All(s => s.State == StepState.Complete);
+
     /// <summary>Returns a one-line summary of how far the database has got.</summary>
     public override string ToString()
         => $"{Database}: {(CompletedTo is null ? "unknown" : $"completed to {CompletedTo} step")}";

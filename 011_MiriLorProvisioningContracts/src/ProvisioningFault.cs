@@ -30,6 +30,15 @@ public enum ProvisioningFaultCode
     /// tenants churn.
     /// </summary>
     StateChanged,
+
+    /// <summary>A tool, the cluster or the host the work needs could not be reached.</summary>
+    InfrastructureUnavailable,
+
+    /// <summary>The service will not carry out this kind of operation.</summary>
+    Refused,
+
+    /// <summary>No operation has the id asked for.</summary>
+    NotFound,
 }
 
 /// <summary>

@@ -71,12 +71,18 @@ public sealed record StepOutcome
     /// <summary>Gets the step.</summary>
     public required ProvisioningStep Step { get; init; }
 
-    /// <summary>Gets the state observed before the step ran.</summary>
-    public required StepState Before { get; init; }
+    /// <summary>Gets the state observed before the step ran; the engine sets it from its reading once the step returns.</summary>
+    public StepState Before { get; init; }
 
     /// <summary>Gets the state observed after the step finished.</summary>
     public required StepState After { get; init; }
 
     /// <summary>Gets the one-line result message.</summary>
     public required string Message { get; init; }
+
+    /// <summary>Gets how long the step ran.</summary>
+    public TimeSpan Duration { get; init; }
 }
+
+/// <summary>One step's observed state, as a reader sees it, with a one-line detail.</summary>
+public sealed record StepStatus(ProvisioningStep Step, StepState State, string Detail);
