@@ -9,7 +9,7 @@ public sealed record DatabaseLicence
     /// <summary>Gets the database contract/company name from Common.Licence.</summary>
     public required string Name { get; init; }
 
-    /// <summary>Gets the expiry date; <c>null</c> means open-ended — valid until replaced.</summary>
+    /// <summary>Gets the expiry date; <c>null</c> when no date is stored or it cannot be read, which is never valid.</summary>
     public DateOnly? ExpiresOn { get; init; }
 
     /// <summary>Gets a value indicating whether the licence is currently valid.</summary>

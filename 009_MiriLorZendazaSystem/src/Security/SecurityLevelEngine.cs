@@ -1,6 +1,5 @@
 using MiriLor.DatabaseORM;
 using MiriLor.ZendazaSystem.Interfaces;
-using MiriLor.DatabaseORM.Attributes;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
