@@ -106,7 +106,7 @@ public class ContractDatabasesController : ControllerBase
                     Database        = addition.Database,
                     Name            = addition.Name,
                     OperationId     = handle.OperationId,
-                    WasAlreadyRunning = handle.WasAlreadyRunning
+                    WasAlreadyRunning = !handle.IsNewOperation
                 });
             }
             catch (ProvisioningException ex)
@@ -142,9 +142,9 @@ public class ContractDatabasesController : ControllerBase
         try
         {
             OperationStatus status = await _provisioning.GetOperationAsync(operationId, cancellationToken);
-            // These four states end an operation; any other state means it is still running.
+            // These three states end an operation; any other state means it is still running.
             bool finished = status.State is OperationState.Succeeded or OperationState.Failed
-                or OperationState.SucceededWithWarnings or OperationState.Cancelled;
+                or OperationState.Rejected;
             return Ok(new ProvisioningProgress
             {
                 OperationId = status.OperationId,
@@ -156,8 +156,8 @@ public class ContractDatabasesController : ControllerBase
                 Steps       = status.Outcomes.Select(o => new ProvisioningStepLine
                                {
                                    Step   = o.Step.ToString(),
-                                   State  = o.State.ToString(),
-                                   Detail = o.Detail
+                                   State  = o.After.ToString(),
+                                   Detail = o.Message
                                }).ToList()
             });
         }
@@ -173,9 +173,9 @@ public class ContractDatabasesController : ControllerBase
     /// </summary>
     private static int StatusCodeFor(ProvisioningFaultCode code) => code switch
     {
-        ProvisioningFaultCode.Unauthorized or ProvisioningFaultCode.Forbidden => StatusCodes.Status403Forbidden,
+        ProvisioningFaultCode.NotAuthorised                                   => StatusCodes.Status403Forbidden,
         ProvisioningFaultCode.InvalidRequest                                  => StatusCodes.Status400BadRequest,
-        ProvisioningFaultCode.Conflict or ProvisioningFaultCode.DatabaseUnavailable => StatusCodes.Status409Conflict,
+        ProvisioningFaultCode.Conflict or ProvisioningFaultCode.InfrastructureUnavailable => StatusCodes.Status409Conflict,
         _ => StatusCodes.Status500InternalServerError
     };
 }
