@@ -311,7 +311,7 @@ public sealed class ConvergeEngine
     /// <summary>
     /// The tier is determined by the name and nothing else.
     /// </summary>
-    private static string TierOf(string database)
+    internal static string TierOf(string database)
     {
         // Tier examples: "LOGIN_DB" gives "login", "cdb7" gives "common", and any other name gives
         // "contract".
