@@ -1,0 +1,33 @@
+using MiriLor.Provisioning;
+
+namespace BackEnd.Tests;
+
+/// <summary>
+/// Every test that touches PostgreSQL or the host paths joins this collection: its tests run one at a time, after the
+/// standard databases of contract 10014 have been converged with the installed stubs (stubs/install.sh, as root).
+/// </summary>
+[CollectionDefinition("host", DisableParallelization = true)]
+public sealed class HostCollection : ICollectionFixture<HostFixture>;
+
+public sealed class HostFixture : IAsyncLifetime
+{
+    public const string Contract = "10014";
+
+    public static readonly (string Database, string? Name)[] Databases =
+        [("login_db", null), ("cdb10014", null), ("10014A", "Company A"), ("10014B", "Company B")];
+
+    public async Task InitializeAsync()
+    {
+        foreach (var (database, name) in Databases)
+        {
+            // A cluster left down (after a restart) is started; the engine would rightly refuse to rebuild it.
+            await new ProcessRunner().RunAsync("pg_ctlcluster", [new ProvisioningOptions().PostgresVersion, database + "pgsql", "start"]);
+            var result = await new ConvergeEngine().ConvergeAsync(database, name);
+            if (!result.Succeeded)
+                throw new InvalidOperationException($"{database} did not converge: "
+                    + string.Join("; ", result.FinalStatus.Steps.Select(s => $"{s.Step} {s.State} {s.Detail}")));
+        }
+    }
+
+    public Task DisposeAsync() => Task.CompletedTask;
+}
