@@ -1,7 +1,7 @@
 using MiriLor.ZendazaSystem.Configuration;
 using System.Diagnostics;
 
-namespace MiriLor.ZendazaSystem
+namespace MiriLor.ZendazaSystem.IO.Files
 {
     public static class FileSystemIntegrity
     {

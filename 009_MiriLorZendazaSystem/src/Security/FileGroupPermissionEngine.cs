@@ -4,6 +4,7 @@ using System.Linq;
 
 using Microsoft.Extensions.Options;
 using MiriLor.ZendazaSystem.Configuration;
+using MiriLor.ZendazaSystem.IO.Files;
 
 namespace MiriLor.ZendazaSystem.Security
 {
