@@ -15,6 +15,13 @@ public static class ClientServices
         services.AddScoped<DatabaseChangeNotifier>();
         services.AddScoped<WindowClient>();
         services.AddScoped<CommonControlsClient>();
+        services.AddScoped<DatabaseClient>();
+        services.AddScoped<UserSessionsClient>();
+        services.AddScoped<SessionReaperClient>();
+        services.AddScoped<ContractControlsClient>();
+        services.AddScoped<ContractDatabasesClient>();
+        services.AddScoped<UserGroupsClient>();
+        services.AddScoped<DocumentsClient>();
         return services;
     }
 }

@@ -17,6 +17,7 @@ var builder = WebApplication.CreateBuilder(args);
 
 // The settings SystemConfigService writes (e.g. [SessionReaper]) override appsettings.json.
 builder.Configuration.AddIniFile(ZendazaSystemConstants.INI_CONFIG_PATH, optional: true, reloadOnChange: true);
+builder.Services.Configure<MiriLor.DatabaseORM.ZendazaDatabaseOptions>(builder.Configuration.GetSection("ZendazaDatabase"));
 builder.Services.Configure<ZendazaSecurityOptions>(builder.Configuration.GetSection("ZendazaSecurity"));
 builder.Services.Configure<SessionReaperOptions>(builder.Configuration.GetSection("SessionReaper"));
 
@@ -44,6 +45,7 @@ builder.Services.AddScoped<UserSessionState>();
 builder.Services.AddScoped<IUserSessionContext>(sp => sp.GetRequiredService<UserSessionState>());
 builder.Services.AddScoped<AuthenticationService>();
 builder.Services.AddScoped<UserSessionQueryService>();
+builder.Services.AddScoped<DocumentsQueryService>();
 
 // Shared system code (009) and the databases (008).
 builder.Services.AddSingleton<MiriLor.DatabaseORM.ZendazaDbContextFactory>();

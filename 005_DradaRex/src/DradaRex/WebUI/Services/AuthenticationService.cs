@@ -2,12 +2,10 @@ using System.Security.Claims;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Options;
 using DradaRex.WebUI.Exceptions;
 using DradaRex.WebUI.Services.Broadway;
 using MiriLor.DatabaseORM;
 using MiriLor.DatabaseORM.Utilities;
-using MiriLor.ZendazaSystem.Configuration;
 using MiriLor.ZendazaSystem.Control;
 using MiriLor.ZendazaSystem.Info;
 using MiriLor.ZendazaSystem.Security;
@@ -17,9 +15,9 @@ namespace DradaRex.WebUI.Services;
 /// <summary>
 /// Signs users in against the login database's shadow_table and holds them to the licence
 /// counts: the contract's common limit (key 9040 in the common database) and the limit of the
-/// database they open, each against the other users already in it. Only the golden user
-/// (ZendazaSecurity:GoldenUser, always a sys_admins member) is not counted, so that on a fresh
-/// install, with no limit set, an administrator can still reach System Management to set them.
+/// database they open, each against the other users already in it. Members of sys_admins (the
+/// golden user among them) are not held to them: System Management, where the limits are set, is
+/// theirs, and on a fresh install no limit is set yet.
 /// </summary>
 public sealed class AuthenticationService
 {
@@ -30,11 +28,11 @@ public sealed class AuthenticationService
     private readonly ZendazaContractControlsService _contractControls;
     private readonly BroadwayManager _broadway;
     private readonly IHttpContextAccessor _httpContext;
-    private readonly ZendazaSecurityOptions _security;
+    private readonly IGroupPermissionEngine _groups;
 
     public AuthenticationService(LoginDbContext loginDb, ZendazaDbContextFactory factory, UserSessionState sessionState,
         ZendazaCdbControlsService cdbControls, ZendazaContractControlsService contractControls, BroadwayManager broadway,
-        IHttpContextAccessor httpContext, IOptions<ZendazaSecurityOptions> security)
+        IHttpContextAccessor httpContext, IGroupPermissionEngine groups)
     {
         _loginDb = loginDb;
         _factory = factory;
@@ -43,7 +41,7 @@ public sealed class AuthenticationService
         _contractControls = contractControls;
         _broadway = broadway;
         _httpContext = httpContext;
-        _security = security.Value;
+        _groups = groups;
     }
 
     /// <summary>
@@ -118,7 +116,7 @@ public sealed class AuthenticationService
     /// </summary>
     private async Task CheckLicencesAsync(string username, string contractNumber)
     {
-        if (!string.IsNullOrEmpty(_security.GoldenUser) && username.Equals(_security.GoldenUser, StringComparison.OrdinalIgnoreCase))
+        if (_groups.IsInGroup(username, UserGroups.SysAdmin))
             return;
 
         using var cdb = _factory.CreateCommonDbContext(contractNumber);
@@ -126,7 +124,7 @@ public sealed class AuthenticationService
         var webDatabases = await cdb.CdbRpcs.Where(r => webUsers.Contains(r.RpcId))
             .ToDictionaryAsync(r => r.RpcId, r => r.CurrentDatabase);
         var inUse = (await cdb.CdbProcesses.Select(p => new { p.RpcId, p.DbId }).ToListAsync())
-            .Select(p => (User: p.RpcId, Database: p.DbId))
+            .Select(p => (User: p.RpcId ?? string.Empty, Database: p.DbId))
             .Concat(webUsers.Select(u => (User: u, Database: webDatabases.GetValueOrDefault(u))))
             .Where(p => !string.Equals(p.User, username, StringComparison.OrdinalIgnoreCase))
             .ToList();
