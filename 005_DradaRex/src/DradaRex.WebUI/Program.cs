@@ -14,6 +14,9 @@ using MiriLor.ZendazaSystem.Security;
 using MiriLor.ZendazaSystem.Services;
 
 var builder = WebApplication.CreateBuilder(args);
+// The client's _framework files and the scoped styles come from the build's static web assets
+// under `dotnet run` in any environment (a published app has them in wwwroot).
+builder.WebHost.UseStaticWebAssets();
 
 // The settings SystemConfigService writes (e.g. [SessionReaper]) override appsettings.json.
 builder.Configuration.AddIniFile(ZendazaSystemConstants.INI_CONFIG_PATH, optional: true, reloadOnChange: true);
