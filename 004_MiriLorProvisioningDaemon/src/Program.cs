@@ -75,7 +75,7 @@ internal static class Program
         }
     }
 
-    private static async Task ListenAsync(
+    internal static async Task ListenAsync(
         DaemonOptions options,
         ProvisioningDaemonService service,
         IProvisioningAuthorizer authorizer,
@@ -123,7 +123,7 @@ internal static class Program
             if (peer is null)
             {
                 await WriteAsync(connection,
-                    Failure(ProvisioningFaultCode.Unauthenticated, "the kernel would not identify the caller"), ct);
+                    Failure(ProvisioningFaultCode.PeerNotPermitted, "the kernel would not identify the caller"), ct);
                 return;
             }
 
@@ -133,7 +133,7 @@ internal static class Program
             {
                 Log($"REFUSED connection from uid {peer.UserId} pid {peer.ProcessId}: {permit.Reason}");
                 await WriteAsync(connection,
-                    Failure(ProvisioningFaultCode.Unauthenticated, permit.Reason ?? "not permitted"), ct);
+                    Failure(ProvisioningFaultCode.PeerNotPermitted, permit.Reason ?? "not permitted"), ct);
                 return;
             }
 
@@ -381,7 +381,7 @@ public sealed class GroupProvisioningAuthorizer : IProvisioningAuthorizer
         // on it.
         return Task.FromResult(name is not null && _options.AllowedPeerUsers.Contains(name, StringComparer.Ordinal)
             ? AuthorizationResult.Allow()
-            : AuthorizationResult.Deny(ProvisioningFaultCode.Unauthenticated,
+            : AuthorizationResult.Deny(ProvisioningFaultCode.PeerNotPermitted,
                 $"uid {peer.UserId} ({name ?? "unknown"}) is not permitted to use the provisioning socket"));
     }
 
@@ -397,7 +397,7 @@ public sealed class GroupProvisioningAuthorizer : IProvisioningAuthorizer
     {
         if (string.IsNullOrWhiteSpace(requestedBy))
         {
-            return AuthorizationResult.Deny(ProvisioningFaultCode.Forbidden,
+            return AuthorizationResult.Deny(ProvisioningFaultCode.NotAuthorised,
                 "the request did not name the person who authorised it");
         }
 
@@ -405,14 +405,14 @@ public sealed class GroupProvisioningAuthorizer : IProvisioningAuthorizer
         {
             return _groups.IsInGroup(requestedBy, group)
                 ? AuthorizationResult.Allow()
-                : AuthorizationResult.Deny(ProvisioningFaultCode.Forbidden,
+                : AuthorizationResult.Deny(ProvisioningFaultCode.NotAuthorised,
                     $"{requestedBy} is not in {group} and so may not {verb} databases");
         }
         catch (Exception ex)
         {
             // Fail closed. A membership file that cannot be read must not be
             // read as group access.
-            return AuthorizationResult.Deny(ProvisioningFaultCode.Forbidden,
+            return AuthorizationResult.Deny(ProvisioningFaultCode.NotAuthorised,
                 $"group membership for {requestedBy} could not be established: {ex.Message}");
         }
     }
@@ -455,7 +455,7 @@ internal sealed class OperationStore
         var status = new OperationStatus
         {
             OperationId = Guid.NewGuid().ToString("N")[..16],
-            State = OperationState.Accepted,
+            State = OperationState.Queued,
             Database = database,
             RequestedBy = requestedBy,
             Outcomes = [],
@@ -473,7 +473,7 @@ internal sealed class OperationStore
     {
         _byOperationId[status.OperationId] = status;
 
-        if (status.State is OperationState.Succeeded or OperationState.Partial
+        if (status.State is OperationState.Succeeded or OperationState.Rejected
             or OperationState.Failed)
         {
             _databasesInFlight.TryRemove(status.Database, out _);

@@ -62,7 +62,7 @@ internal sealed class ProvisioningDaemonService : IProvisioningService, IProvisi
         // different one has since taken the same database.
         var existing = _operations.FindByRequestId(request.RequestId);
         if (existing is not null)
-            return new OperationHandle { OperationId = existing.OperationId, RequestId = request.RequestId, WasAlreadyRunning = true };
+            return new OperationHandle(existing.OperationId, existing.StartedAt, existing.State, IsNewOperation: false);
 
         // The peer is checked only after the idempotency lookup, so a retry that matches a stored
         // operation is answered without a peer identity and without authorisation.
@@ -75,14 +75,14 @@ internal sealed class ProvisioningDaemonService : IProvisioningService, IProvisi
             _log($"REFUSED converge {request.Database} for '{request.RequestedBy}' " +
                  $"(peer uid {peer.UserId} pid {peer.ProcessId}): {auth.Reason}");
             // The authoriser's own fault code and reason are used when it supplies them;
-            // Unauthorised and a generic message fill in for a null.
-            throw new ProvisioningRefusedException(auth.FaultCode ?? ProvisioningFaultCode.Unauthorised, auth.Reason ?? "not authorised");
+            // NotAuthorised and a generic message fill in for a null.
+            throw new ProvisioningRefusedException(auth.FaultCode ?? ProvisioningFaultCode.NotAuthorised, auth.Reason ?? "not authorised");
         }
 
         // Busy is checked after authorisation, so an unauthorised caller gets a refusal, never a
         // hint about whether the database is in use.
         if (_operations.IsBusy(request.Database))
-            throw new ProvisioningRefusedException(ProvisioningFaultCode.Busy, "another operation is already working on " + request.Database);
+            throw new ProvisioningRefusedException(ProvisioningFaultCode.Conflict, "another operation is already working on " + request.Database);
 
         // The operation is created only after authorisation and the busy check have both passed,
         // so a refused request leaves no record for a later retry to find.
@@ -95,7 +95,7 @@ internal sealed class ProvisioningDaemonService : IProvisioningService, IProvisi
         // half-done converge.
         _ = Task.Run(() => RunAsync(operation, request), CancellationToken.None);
 
-        return new OperationHandle { OperationId = operation.OperationId, RequestId = request.RequestId, WasAlreadyRunning = false };
+        return new OperationHandle(operation.OperationId, operation.StartedAt, operation.State);
     }
 
     /// <summary>

@@ -1,0 +1,105 @@
+using System.Net.Sockets;
+using MiriLor.DatabaseORM.Utilities;
+using MiriLor.Provisioning;
+using MiriLor.Provisioning.Client;
+using MiriLor.Provisioning.Contracts;
+using MiriLor.Provisioning.Daemon;
+
+namespace BackEnd.Tests.Daemon;
+
+/// <summary>ProvisioningClient against the daemon's own listener on a temporary socket.</summary>
+[Collection("host")]
+public sealed class ProvisioningDaemonTests : IDisposable
+{
+    private readonly string _dir = Directory.CreateTempSubdirectory("provisiond-").FullName;
+    private readonly CancellationTokenSource _stop = new();
+    private readonly string _socket;
+    private readonly ProvisioningClient _client;
+
+    public ProvisioningDaemonTests()
+    {
+        _socket = Path.Combine(_dir, "provisiond.sock");
+        File.WriteAllText(Path.Combine(_dir, "zendaza_admins"), "admin\n");
+        var options = new DaemonOptions { SocketPath = _socket, SocketGroup = "root", GroupsDirectory = _dir };
+        var authorizer = new GroupProvisioningAuthorizer(options);
+        var service = new ProvisioningDaemonService(new ProvisioningOptions(), options, authorizer,
+            new OperationStore(options.OperationHistory), _ => { });
+        _ = Program.ListenAsync(options, service, authorizer, _stop.Token);
+        _client = new ProvisioningClient(new ProvisioningClientOptions { SocketPath = _socket });
+    }
+
+    public void Dispose()
+    {
+        _stop.Cancel();
+        Directory.Delete(_dir, recursive: true);
+    }
+
+    [Fact]
+    public async Task IsAvailable_is_a_ping_that_answers()
+    {
+        Assert.True(await _client.IsAvailableAsync());
+        Assert.False(await new ProvisioningClient(new ProvisioningClientOptions { SocketPath = _socket + ".none" }).IsAvailableAsync());
+    }
+
+    [Fact]
+    public async Task Converge_returns_a_handle_at_once_is_idempotent_refuses_when_busy_and_completes()
+    {
+        var request = new ConvergeDatabaseRequest
+        {
+            RequestId = "test:10014C", Database = "10014C", DisplayName = "Company C", RequestedBy = "admin",
+        };
+        try
+        {
+            var handle = await _client.SubmitConvergeAsync(request);
+            Assert.True(handle.IsNewOperation);
+
+            var again = await _client.SubmitConvergeAsync(request);
+            Assert.Equal((handle.OperationId, false), (again.OperationId, again.IsNewOperation));
+
+            var busy = await Assert.ThrowsAsync<ProvisioningException>(
+                () => _client.SubmitConvergeAsync(request with { RequestId = "test:10014C:2" }));
+            Assert.Equal(ProvisioningFaultCode.Conflict, busy.Fault.Code);
+
+            OperationStatus status;
+            while ((status = await _client.GetOperationAsync(handle.OperationId)).CompletedAt is null)
+            {
+                Assert.Contains(status.State, new[] { OperationState.Queued, OperationState.Running });
+                await Task.Delay(250);
+            }
+
+            Assert.Equal(OperationState.Succeeded, status.State);
+            Assert.NotEmpty(status.Outcomes);
+            Assert.True(status.FinalStatus!.IsComplete);
+        }
+        finally
+        {
+            await DropAsync("10014C");
+        }
+    }
+
+    /// <summary>Leaves the host as before: no cluster, no directories, no list entry.</summary>
+    private static async Task DropAsync(string database)
+    {
+        await new ProcessRunner().RunAsync("pg_dropcluster", ["--stop", new ProvisioningOptions().PostgresVersion, database + "pgsql"]);
+        if (Directory.Exists("/usr/local/mulidata/" + database))
+            Directory.Delete("/usr/local/mulidata/" + database, recursive: true);
+        DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != database).ToList());
+    }
+
+    [Fact]
+    public async Task Refusals_arrive_as_the_daemons_faults()
+    {
+        var outsider = await Assert.ThrowsAsync<ProvisioningException>(() => _client.SubmitConvergeAsync(
+            new ConvergeDatabaseRequest { RequestId = "test:outsider", Database = "10014C", RequestedBy = "outsider" }));
+        Assert.Equal(ProvisioningFaultCode.NotAuthorised, outsider.Fault.Code);
+
+        var unknown = await Assert.ThrowsAsync<ProvisioningException>(() => _client.GetOperationAsync("no-such-operation"));
+        Assert.Equal(ProvisioningFaultCode.NotFound, unknown.Fault.Code);
+
+        using var socket = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.Unspecified);
+        await socket.ConnectAsync(new UnixDomainSocketEndPoint(_socket));
+        await socket.SendAsync("{not json\n"u8.ToArray());
+        using var reader = new StreamReader(new NetworkStream(socket));
+        Assert.Contains("\"code\":\"InvalidRequest\"", await reader.ReadLineAsync());
+    }
+}
