@@ -57,6 +57,11 @@ builder.Services.AddScoped<ZendazaContractControlsService>();
 builder.Services.AddScoped<ContractLicenceService>();
 builder.Services.AddSingleton<SystemConfigService>();
 
+// System Management: the provisioning daemon's client, on the socket it listens on ("Provisioning:SocketPath").
+builder.Services.AddSingleton(builder.Configuration.GetSection("Provisioning").Get<MiriLor.Provisioning.Client.ProvisioningClientOptions>()
+    ?? new MiriLor.Provisioning.Client.ProvisioningClientOptions());
+builder.Services.AddSingleton<MiriLor.Provisioning.Client.ProvisioningClient>();
+
 // The WebAssembly components are prerendered here, so their services exist on the server too.
 builder.Services.AddScoped(sp =>
 {
