@@ -99,4 +99,6 @@ app.MapRazorComponents<App>()
 
 app.Run();
 
-public partial class Program;
+// Internal, so that in the tests the daemon's Program (MiriLor.Provisioning.Daemon) is not hidden by
+// this one (the web SDK would otherwise make it public).
+internal partial class Program;
