@@ -35,7 +35,7 @@ public class UserSessionsController : ControllerBase
         var actor = User.Identity?.Name;
         if (string.IsNullOrEmpty(actor)) return Unauthorized();
 
-        // Ending another user's session needs Administrator level on the terminate feature, not
+        // Ending another user's session needs level eight (administrator) on UserSessionManagement, not
         // group membership.
         if (!await _securityLevel.HasLevelAsync(actor, SecurityFeature.UserSessionManagement, SecurityLevel.LEVEL_EIGHT))
         {

@@ -104,8 +104,8 @@ namespace DradaRex.WebUI.Components.Layout
                 __builder2.AddAttribute(31, "style", "margin-left: auto; display: flex; align-items: center;");
                 __builder2.AddAttribute(32, "b-kqp61v6te2");
                 __builder2.OpenComponent<Components.Security.ZendazaSecurityLevel>(33);
-                // Session management is shown only when the user has at least READ on
-                // USER_SESSIONS, as ZendazaSecurityLevel decides.
+                // Session management is shown only when the user has at least level one (read) on
+                // UserSessionManagement, as ZendazaSecurityLevel decides.
                 __builder2.AddComponentParameter(34, "Feature", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityFeature>(SecurityFeature.UserSessionManagement));
                 __builder2.AddComponentParameter(35, "RequiredLevel", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MiriLor.ZendazaSystem.Security.SecurityLevel>(SecurityLevel.LEVEL_ONE));
                 __builder2.AddAttribute(36, "Authorized", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
