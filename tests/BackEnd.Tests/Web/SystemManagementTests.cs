@@ -94,6 +94,18 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
     }
 
     [Fact]
+    public async Task A_licence_limit_once_set_holds_the_administrator_too()
+    {
+        var admin = await _app.SignInAsync();
+        await SignInUserAsync(admin);
+        await admin.PostAsJsonAsync("/api/common-controls/license-limit", new SetLicenseLimitRequest { Limit = 1 });
+
+        var refused = await _app.PostLoginAsync(Admin, AdminPassword);
+
+        Assert.Equal("/login?failed=true&reason=licence_limit_reached&db=", refused.Headers.Location?.OriginalString);
+    }
+
+    [Fact]
     public async Task Licence_limits_are_set_for_the_contract_and_the_active_database_and_follow_a_switch()
     {
         var admin = await _app.SignInAsync();

@@ -15,9 +15,9 @@ namespace DradaRex.WebUI.Services;
 /// <summary>
 /// Signs users in against the login database's shadow_table and holds them to the licence
 /// counts: the contract's common limit (key 9040 in the common database) and the limit of the
-/// database they open, each against the other users already in it. Members of sys_admins (the
-/// golden user among them) are not held to them: System Management, where the limits are set, is
-/// theirs, and on a fresh install no limit is set yet.
+/// database they open, each against the other users already in it. A limit that is not set yet
+/// (a fresh install) does not hold members of sys_admins (the golden user among them): System
+/// Management, where the limits are set, is theirs. Once set, it holds them like everyone.
 /// </summary>
 public sealed class AuthenticationService
 {
@@ -116,9 +116,7 @@ public sealed class AuthenticationService
     /// </summary>
     private async Task CheckLicencesAsync(string username, string contractNumber)
     {
-        if (_groups.IsInGroup(username, UserGroups.SysAdmin))
-            return;
-
+        var administrator = _groups.IsInGroup(username, UserGroups.SysAdmin);
         using var cdb = _factory.CreateCommonDbContext(contractNumber);
         var webUsers = _broadway.GetAllSessions().Select(s => s.Username).ToList();
         var webDatabases = await cdb.CdbRpcs.Where(r => webUsers.Contains(r.RpcId))
@@ -129,7 +127,8 @@ public sealed class AuthenticationService
             .Where(p => !string.Equals(p.User, username, StringComparison.OrdinalIgnoreCase))
             .ToList();
 
-        if (inUse.Select(p => p.User).Distinct().Count() >= await _cdbControls.GetLicenseLimitAsync())
+        var commonLimit = await _cdbControls.GetLicenseLimitAsync();
+        if (inUse.Select(p => p.User).Distinct().Count() >= commonLimit && !(administrator && commonLimit == 0))
             throw new LicenceLimitReachedException("All licences are in use.", string.Empty);
 
         // cdb_process and cdb_rpcs hold the database as its letter (A when unset).
@@ -137,7 +136,8 @@ public sealed class AuthenticationService
         var letter = database[contractNumber.Length..];
         var inDatabase = inUse.Where(p => (string.IsNullOrEmpty(p.Database) ? "A" : p.Database[^1..]) == letter)
             .Select(p => p.User).Distinct().Count();
-        if (inDatabase >= await _contractControls.GetLicenseLimitAsync())
+        var databaseLimit = await _contractControls.GetLicenseLimitAsync();
+        if (inDatabase >= databaseLimit && !(administrator && databaseLimit == 0))
             throw new LicenceLimitReachedException($"All licences are in use for database {database}.", database);
     }
 
