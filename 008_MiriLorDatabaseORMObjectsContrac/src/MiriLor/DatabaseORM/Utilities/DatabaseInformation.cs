@@ -10,7 +10,7 @@ public static class DatabaseInformation
 {
     public const string ContractListPath = "/usr/local/mulidata/site/contract_list";
 
-    private static readonly Regex DatabaseName = new(@"^\d{5}[A-Za-z]+$");
+    private static readonly Regex DatabaseName = new(@"^\d{5}[A-Za-z]$");
 
     /// <summary>The listed databases in file order; none when the list does not exist.</summary>
     public static IReadOnlyList<ContractDatabase> GetContractDatabases()
