@@ -1,3 +1,4 @@
+using MiriLor.DatabaseORM.Utilities;
 using MiriLor.Provisioning;
 
 namespace BackEnd.Tests;
@@ -30,4 +31,13 @@ public sealed class HostFixture : IAsyncLifetime
     }
 
     public Task DisposeAsync() => Task.CompletedTask;
+
+    /// <summary>Leaves the host as before a test made <paramref name="database"/>: no cluster, no directories, no list entry.</summary>
+    public static async Task DropAsync(string database)
+    {
+        await new ProcessRunner().RunAsync("pg_dropcluster", ["--stop", new ProvisioningOptions().PostgresVersion, database + "pgsql"]);
+        if (Directory.Exists(Path.Combine(new ProvisioningOptions().DataRoot, database)))
+            Directory.Delete(Path.Combine(new ProvisioningOptions().DataRoot, database), true);
+        DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != database));
+    }
 }

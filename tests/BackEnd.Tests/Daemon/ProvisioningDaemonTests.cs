@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using MiriLor.DatabaseORM.Utilities;
 using MiriLor.Provisioning;
 using MiriLor.Provisioning.Client;
 using MiriLor.Provisioning.Contracts;
@@ -73,17 +72,8 @@ public sealed class ProvisioningDaemonTests : IDisposable
         }
         finally
         {
-            await DropAsync("10014C");
+            await HostFixture.DropAsync("10014C");
         }
-    }
-
-    /// <summary>Leaves the host as before: no cluster, no directories, no list entry.</summary>
-    private static async Task DropAsync(string database)
-    {
-        await new ProcessRunner().RunAsync("pg_dropcluster", ["--stop", new ProvisioningOptions().PostgresVersion, database + "pgsql"]);
-        if (Directory.Exists("/usr/local/mulidata/" + database))
-            Directory.Delete("/usr/local/mulidata/" + database, recursive: true);
-        DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != database).ToList());
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System.Reflection;
-using MiriLor.DatabaseORM.Utilities;
 using MiriLor.Provisioning;
 using MiriLor.Provisioning.Contracts;
 
@@ -56,10 +55,7 @@ public class ProvisioningTests
         }
         finally
         {
-            await new ProcessRunner().RunAsync("pg_dropcluster", ["--stop", new ProvisioningOptions().PostgresVersion, Scratch + "pgsql"]);
-            if (Directory.Exists(Path.Combine(new ProvisioningOptions().DataRoot, Scratch)))
-                Directory.Delete(Path.Combine(new ProvisioningOptions().DataRoot, Scratch), true);
-            DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != Scratch));
+            await HostFixture.DropAsync(Scratch);
         }
     }
 
