@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
 # Stand-in for the host's /usr/local/zendaza/scripts/update_db_dirs.bash: makes a database's directories under the
 # data root and writes the "dbadmin" access entry - user zendaza from localhost, trusted - into its cluster's pg_hba.conf.
-# Usage: update_db_dirs.bash DATABASE      (the cluster is DATABASE"pgsql"; DATAROOT overrides /usr/local/mulidata)
+# Usage: update_db_dirs.bash DATABASE      (the cluster is DATABASE"pgsql")
 set -euo pipefail
 db="${1:?usage: update_db_dirs.bash DATABASE}"
-root="${DATAROOT:-/usr/local/mulidata}"
+root=/usr/local/mulidata
 read -r version < <(pg_lsclusters -h | awk -v c="${db}pgsql" '$2 == c { print $1 }') || true
 [ -n "${version:-}" ] || { echo "no cluster ${db}pgsql"; exit 1; }
 
