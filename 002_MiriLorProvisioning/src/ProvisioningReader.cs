@@ -56,7 +56,7 @@ public sealed partial class ProvisioningReader : IProvisioningReader
             throw new ArgumentException($"\"{contractNumber}\" is not a contract number: five digits, e.g. 10014.", nameof(contractNumber));
 
         var names = (await ReadClustersAsync(cancellationToken))
-            .Where(c => c.Version == _options.PostgresVersion)
+            .Where(c => c.Version == _options.PostgresVersion && c.Name.EndsWith("pgsql", StringComparison.Ordinal))
             .Select(c => c.Name[..^"pgsql".Length])
             .Concat(DatabaseInformation.GetContractDatabases().Select(d => d.Database))
             .Where(n => n.Length == 6 && n.StartsWith(contractNumber, StringComparison.Ordinal) && DatabaseName().IsMatch(n))
