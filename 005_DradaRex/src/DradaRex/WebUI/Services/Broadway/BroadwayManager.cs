@@ -50,11 +50,11 @@ public sealed class BroadwayManager : IDisposable
 
     /// <summary>
     /// Starts a fresh display and application for the user under this key ("b": Broadway),
-    /// ending whatever session the user had.
+    /// ending whatever session the user had. The processes start under the lock, so a stop or a
+    /// newer sign-in meanwhile cannot miss them.
     /// </summary>
     public void StartSession(string username, string mode, string sessionKey)
     {
-        BroadwaySession session;
         lock (_sessions)
         {
             if (_sessions.Remove(username, out var old))
@@ -64,19 +64,19 @@ public sealed class BroadwayManager : IDisposable
                     _notifications.NotifyTerminated(old.SessionKey, "Your session was replaced by a newer sign-in.");
             }
 
-            session = new BroadwaySession { Username = username, SessionKey = sessionKey, Port = FreePort() };
+            var session = new BroadwaySession { Username = username, SessionKey = sessionKey, Port = FreePort() };
             _sessions[username] = session;
-        }
 
-        try
-        {
-            session.Display = Start(session, "broadwayd", ["--port", session.Port.ToString(), "--address", "127.0.0.1", $":{session.Port - BasePort}"]);
-            WaitForPort(session.Port);
-            StartApplication(session, window: 1);
-        }
-        catch (Exception e)
-        {
-            _logger.LogError(e, "Could not start the Broadway session of {Username} on port {Port}", username, session.Port);
+            try
+            {
+                session.Display = Start(session, "broadwayd", ["--port", session.Port.ToString(), "--address", "127.0.0.1", $":{session.Port - BasePort}"]);
+                WaitForPort(session.Port);
+                StartApplication(session, window: 1);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e, "Could not start the Broadway session of {Username} on port {Port}", username, session.Port);
+            }
         }
     }
 
@@ -167,12 +167,15 @@ public sealed class BroadwayManager : IDisposable
         }
     }
 
-    /// <summary>Starts a second instance of the desktop application in the user's display.</summary>
+    /// <summary>
+    /// Starts a second instance of the desktop application in the user's display, unless one is
+    /// still running (asked again under the lock, so two requests at once start one).
+    /// </summary>
     public void SpawnSecondWindow(string username)
     {
         lock (_sessions)
         {
-            if (_sessions.TryGetValue(username, out var session))
+            if (_sessions.TryGetValue(username, out var session) && !IsRunning(session.SecondWindow))
                 StartApplication(session, window: 2);
         }
     }
