@@ -83,7 +83,6 @@ public sealed class AuthenticationService
         if (!DatabaseInformation.GetContractDatabases().Any(d => d.Database == database))
             return false;
 
-        var previous = _sessionState.ActiveDatabase;
         _sessionState.Initialize(username, contractNumber, database);
         try
         {
@@ -91,7 +90,6 @@ public sealed class AuthenticationService
         }
         catch (LicenceLimitReachedException)
         {
-            _sessionState.Initialize(username, contractNumber, previous);
             return false;
         }
 
