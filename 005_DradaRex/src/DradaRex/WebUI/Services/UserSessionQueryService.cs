@@ -40,7 +40,7 @@ public class UserSessionQueryService
         // 1. Resolve context
         _sessionState.Hydrate(user);
         var currentUserLevel = SecurityLevel.LEVEL_ZERO;
-        // Without an identity name, the level stays None, so every row is marked as not
+        // Without an identity name, the level stays LEVEL_ZERO, so every row is marked as not
         // terminable.
         if (user.Identity?.Name is { } username)
         {
