@@ -4,7 +4,6 @@ using DradaRex.WebUI.Contracts;
 using Microsoft.Extensions.DependencyInjection;
 using MiriLor.DatabaseORM;
 using MiriLor.DatabaseORM.Objects.Common;
-using MiriLor.DatabaseORM.Utilities;
 using MiriLor.Provisioning;
 using MiriLor.Provisioning.Daemon;
 using MiriLor.ZendazaSystem;
@@ -153,10 +152,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
         finally
         {
             stop.Cancel();
-            await new ProcessRunner().RunAsync("pg_dropcluster", ["--stop", new ProvisioningOptions().PostgresVersion, "10014Dpgsql"]);
-            if (Directory.Exists("/usr/local/mulidata/10014D"))
-                Directory.Delete("/usr/local/mulidata/10014D", recursive: true);
-            DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != "10014D").ToList());
+            await HostFixture.DropAsync("10014D");
         }
     }
 
