@@ -108,10 +108,16 @@ public sealed partial class ProvisioningReader : IProvisioningReader
         var directory = Path.Combine(_options.DataRoot, database!);
         var hba = Path.Combine("/etc/postgresql", _options.PostgresVersion, clusterName, "pg_hba.conf");
         var hasDirectory = Directory.Exists(directory);
-        var hasEntry = File.Exists(hba) && File.ReadLines(hba).Select(l => l.Split((char[]?)null, StringSplitOptions.RemoveEmptyEntries))
-            .Any(f => f.Length >= 5 && f[0] == "host" && f[2] == _options.Username && f[^1] == "trust");
-        steps.Add(new(ProvisioningStep.Directories, Of(hasDirectory && hasEntry, hasDirectory || hasEntry),
-            $"{directory} {(hasDirectory ? "present" : "missing")}; dbadmin entry for {_options.Username} {(hasEntry ? "present" : "missing")}"));
+        bool? hasEntry = null;
+        try
+        {
+            hasEntry = File.Exists(hba) && File.ReadLines(hba).Select(l => l.Split((char[]?)null, StringSplitOptions.RemoveEmptyEntries))
+                .Any(f => f.Length >= 5 && f[0] == "host" && f[2] == _options.Username && f[^1] == "trust");
+        }
+        catch (UnauthorizedAccessException)
+        {
+            // pg_hba.conf is for postgres and root only; an ordinary user judges the entry by the connection below.
+        }
 
         var schemaFile = Path.Combine(_options.DatabaseRoot, "schema", tier + ".sql");
         var expectedTables = File.Exists(schemaFile)
@@ -156,6 +162,10 @@ public sealed partial class ProvisioningReader : IProvisioningReader
                 unreachable = exception.Message;
             }
         }
+
+        hasEntry ??= unreachable is null;
+        steps.Insert(1, new(ProvisioningStep.Directories, Of(hasDirectory && hasEntry.Value, hasDirectory || hasEntry.Value),
+            $"{directory} {(hasDirectory ? "present" : "missing")}; dbadmin entry for {_options.Username} {(hasEntry.Value ? "present" : "missing")}"));
 
         var presentTables = expectedTables.Count(tables.Contains);
         steps.Add(new(ProvisioningStep.Schema,

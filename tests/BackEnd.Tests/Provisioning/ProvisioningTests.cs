@@ -78,6 +78,28 @@ public class ProvisioningTests
     }
 
     [Fact]
+    public async Task StatusReportsTheSameToAnOrdinaryUser()
+    {
+        // The built program runs as nobody from a copy nobody can reach; pg_hba.conf is for postgres and root only.
+        var copy = Directory.CreateTempSubdirectory("zendaza-db-status-");
+        try
+        {
+            foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll").Concat(Directory.GetFiles(AppContext.BaseDirectory, "zendaza-db-status*")))
+                File.Copy(file, Path.Combine(copy.FullName, Path.GetFileName(file)), overwrite: true);
+            copy.UnixFileMode |= UnixFileMode.OtherRead | UnixFileMode.OtherExecute;
+
+            var run = await new ProcessRunner().RunAsync("su", ["nobody", "-s", "/bin/sh", "-c", Path.Combine(copy.FullName, "zendaza-db-status") + " 10014A"]);
+
+            var (exit, output) = await RunAsync("zendaza-db-status", "10014A");
+            Assert.Equal((exit, output.Trim()), (run.ExitCode, run.Output.Trim()));
+        }
+        finally
+        {
+            copy.Delete(true);
+        }
+    }
+
+    [Fact]
     public async Task EngineStopsAtTheFirstFailedStep()
     {
         // 10014A's directories are looked for under an empty root and its schema is told to have a table it lacks, so two
