@@ -4,18 +4,14 @@ using DradaRex.WebUI.Contracts;
 using Microsoft.Extensions.DependencyInjection;
 using MiriLor.DatabaseORM;
 using MiriLor.DatabaseORM.Objects.Common;
-using MiriLor.Provisioning;
-using MiriLor.Provisioning.Daemon;
 using MiriLor.ZendazaSystem;
-using MiriLor.ZendazaSystem.Control;
 using static BackEnd.Tests.Web.WebAppFactory;
 
 namespace BackEnd.Tests.Web;
 
 /// <summary>
 /// System Management and User Session Management through the web app's Program.cs. Each test puts
-/// back what it changed: the INI file, the zendaza_admins file and the licence values (none are set
-/// on the converged databases).
+/// back what it changed: the INI file, the zendaza_admins file and the factory's licence values.
 /// </summary>
 [Collection("host")]
 public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDisposable
@@ -40,28 +36,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
         if (_ini is null) File.Delete(ZendazaSystemConstants.INI_CONFIG_PATH);
         else File.WriteAllText(ZendazaSystemConstants.INI_CONFIG_PATH, _ini);
         File.WriteAllText(AdminsFile, _admins);
-
-        var factory = _app.Services.GetRequiredService<ZendazaDbContextFactory>();
-        string[] keys = [((int)ZendazaControlKey.LicenseCount).ToString(), ((int)ZendazaControlKey.LicenseExpirationDate).ToString()];
-        using (var cdb = factory.CreateCommonDbContext(HostFixture.Contract))
-        {
-            cdb.CdbZendazaControls.RemoveRange(cdb.CdbZendazaControls.Where(c => keys.Contains(c.CertCtl)));
-            cdb.SaveChanges();
-        }
-        foreach (var database in new[] { "10014A", "10014B" })
-        {
-            using var contract = factory.CreateContractDbContext(database, HostFixture.Contract);
-            contract.ZendazaControls.RemoveRange(contract.ZendazaControls.Where(c => keys.Contains(c.CertCtl)));
-            contract.SaveChanges();
-        }
-    }
-
-    /// <summary>Signs the ordinary user in, which needs a free licence in the contract and in database A.</summary>
-    private async Task<HttpClient> SignInUserAsync(HttpClient admin)
-    {
-        await admin.PostAsJsonAsync("/api/common-controls/license-limit", new SetLicenseLimitRequest { Limit = 5 });
-        await admin.PostAsJsonAsync("/api/contract-controls", new ContractControlsSettings { LicenseLimit = 5 });
-        return await _app.SignInAsync(User, UserPassword);
+        SetLicences(Limit);
     }
 
     [Fact]
@@ -93,13 +68,12 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
     }
 
     [Fact]
-    public async Task A_licence_limit_once_set_holds_the_administrator_too()
+    public async Task A_licence_limit_set_here_refuses_the_next_user()
     {
         var admin = await _app.SignInAsync();
-        await SignInUserAsync(admin);
         await admin.PostAsJsonAsync("/api/common-controls/license-limit", new SetLicenseLimitRequest { Limit = 1 });
 
-        var refused = await _app.PostLoginAsync(Admin, AdminPassword);
+        var refused = await _app.PostLoginAsync(User, UserPassword);
 
         Assert.Equal("/login?failed=true&reason=licence_limit_reached&db=", refused.Headers.Location?.OriginalString);
     }
@@ -119,7 +93,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
             Assert.Equal((7, 3), (dashboard!.TotalContractLicenses, dashboard.TotalDbLicenses));
 
             await admin.PostAsJsonAsync("/api/database/switch", new SwitchDatabaseRequest { Database = "10014B" });
-            Assert.Equal(new ContractControlsSettings(), await admin.GetFromJsonAsync<ContractControlsSettings>("/api/contract-controls"));
+            Assert.Equal(new ContractControlsSettings { LicenseLimit = Limit }, await admin.GetFromJsonAsync<ContractControlsSettings>("/api/contract-controls"));
         }
         finally
         {
@@ -130,11 +104,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
     [Fact]
     public async Task A_new_contract_database_is_built_by_the_daemon_and_listed()
     {
-        var options = new DaemonOptions { SocketPath = Socket, SocketGroup = "root" };
-        var authorizer = new GroupProvisioningAuthorizer(options);
-        var service = new ProvisioningDaemonService(new ProvisioningOptions(), options, authorizer, new OperationStore(options.OperationHistory), _ => { });
-        using var stop = new CancellationTokenSource();
-        _ = MiriLor.Provisioning.Daemon.Program.ListenAsync(options, service, authorizer, stop.Token);
+        using var daemon = await HostFixture.StartDaemonAsync(Socket);
         var admin = await _app.SignInAsync();
         try
         {
@@ -151,7 +121,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
         }
         finally
         {
-            stop.Cancel();
+            daemon.Kill();
             await HostFixture.DropAsync("10014D");
         }
     }
@@ -160,7 +130,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
     public async Task User_session_management_lists_both_users_and_terminating_ends_the_ordinary_users_session()
     {
         var admin = await _app.SignInAsync();
-        var user = await SignInUserAsync(admin);
+        var user = await _app.SignInAsync(User, UserPassword);
 
         var dashboard = await admin.GetFromJsonAsync<UserSessionDashboard>("/api/user-sessions");
         var terminated = await admin.PostAsync($"/api/user-sessions/{User}/terminate", null);
@@ -209,7 +179,7 @@ public sealed class SystemManagementTests : IClassFixture<WebAppFactory>, IDispo
     public async Task The_controllers_refuse_outsiders_unknown_groups_protected_users_and_low_levels()
     {
         var admin = await _app.SignInAsync();
-        var user = await SignInUserAsync(admin);
+        var user = await _app.SignInAsync(User, UserPassword);
 
         Assert.Equal(HttpStatusCode.Forbidden, (await user.PostAsJsonAsync("/api/session-reaper", new SessionReaperSettings())).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await user.GetAsync("/api/user-groups/zendaza_admins")).StatusCode);

@@ -1,6 +1,11 @@
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Options;
+using MiriLor.DatabaseORM;
+using MiriLor.DatabaseORM.Objects.Common;
+using MiriLor.DatabaseORM.Objects.Contract;
+using MiriLor.ZendazaSystem.Control;
 
 namespace BackEnd.Tests.Web;
 
@@ -9,11 +14,46 @@ namespace BackEnd.Tests.Web;
 /// Clients follow no redirects and carry cookies by hand, so a test can keep using a cookie the
 /// server has since dropped, as another open page of the same session would. (Any type of the app's
 /// assembly names its entry point; its Program stays internal beside the daemon's.)
+/// Nothing seeds a licence: the factory gives its tests <see cref="Limit"/> licences and takes them away when disposed.
 /// </summary>
 public sealed class WebAppFactory : WebApplicationFactory<DradaRex.WebUI.Services.Broadway.BroadwayManager>
 {
     public const string Admin = "zadmin", AdminPassword = "zadmin-test";
     public const string User = "zuser", UserPassword = "zuser-test";
+    public const int Limit = 5;
+
+    public WebAppFactory() => SetLicences(Limit);
+
+    protected override void Dispose(bool disposing)
+    {
+        SetLicences(null);
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Removes the licence rows of contract 10014 (key 9040 and the expiry, in cdb10014's cdb_mulicontrols and in the
+    /// mulicontrols of 10014A and 10014B), then, unless <paramref name="limit"/> is null, sets each limit to it.
+    /// </summary>
+    public static void SetLicences(int? limit)
+    {
+        var factory = new ZendazaDbContextFactory(Options.Create(new ZendazaDatabaseOptions()));
+        string[] keys = [((int)ZendazaControlKey.LicenseCount).ToString(), ((int)ZendazaControlKey.LicenseExpirationDate).ToString()];
+        using (var cdb = factory.CreateCommonDbContext(HostFixture.Contract))
+        {
+            cdb.CdbZendazaControls.RemoveRange(cdb.CdbZendazaControls.Where(c => keys.Contains(c.CertCtl)));
+            if (limit is not null)
+                cdb.CdbZendazaControls.Add(new CdbZendazaControl { CertCtl = keys[0], DataStuff = limit.ToString() });
+            cdb.SaveChanges();
+        }
+        foreach (var database in new[] { "10014A", "10014B" })
+        {
+            using var contract = factory.CreateContractDbContext(database, HostFixture.Contract);
+            contract.ZendazaControls.RemoveRange(contract.ZendazaControls.Where(c => keys.Contains(c.CertCtl)));
+            if (limit is not null)
+                contract.ZendazaControls.Add(new ZendazaControl { CertCtl = keys[0], DataStuff = limit.ToString() });
+            contract.SaveChanges();
+        }
+    }
 
     public HttpClient Browser(string? cookie = null)
     {

@@ -9,7 +9,7 @@ namespace BackEnd.Tests.Web;
 
 /// <summary>
 /// Sign-in, the application frame and the session's life, through the web app's own Program.cs on
-/// the converged databases of contract 10014 (no licence limit is set there).
+/// the converged databases of contract 10014, with the factory's licences.
 /// </summary>
 [Collection("host")]
 public sealed class WebAppTests : IClassFixture<WebAppFactory>
@@ -38,13 +38,21 @@ public sealed class WebAppTests : IClassFixture<WebAppFactory>
 
     [Theory]
     [InlineData(WebAppFactory.Admin, "wrong", "/login?failed=true&reason=login_failed")]
-    [InlineData(WebAppFactory.User, WebAppFactory.UserPassword, "/login?failed=true&reason=licence_limit_reached&db=")]
-    public async Task Sign_in_is_refused_for_a_wrong_password_and_while_no_licence_is_free(string username, string password, string location)
+    [InlineData(WebAppFactory.Admin, WebAppFactory.AdminPassword, "/login?failed=true&reason=licence_limit_reached&db=")]
+    public async Task Sign_in_is_refused_for_a_wrong_password_and_to_everyone_while_no_licence_is_set(string username, string password, string location)
     {
-        var response = await _app.PostLoginAsync(username, password);
+        WebAppFactory.SetLicences(null);
+        try
+        {
+            var response = await _app.PostLoginAsync(username, password);
 
-        Assert.Equal(location, response.Headers.Location?.OriginalString);
-        Assert.False(response.Headers.Contains("Set-Cookie") && response.Headers.GetValues("Set-Cookie").Any(c => c.StartsWith(".AspNetCore.Cookies=")));
+            Assert.Equal(location, response.Headers.Location?.OriginalString);
+            Assert.False(response.Headers.Contains("Set-Cookie") && response.Headers.GetValues("Set-Cookie").Any(c => c.StartsWith(".AspNetCore.Cookies=")));
+        }
+        finally
+        {
+            WebAppFactory.SetLicences(WebAppFactory.Limit);
+        }
     }
 
     [Fact]

@@ -15,9 +15,7 @@ namespace DradaRex.WebUI.Services;
 /// <summary>
 /// Signs users in against the login database's shadow_table and holds them to the licence
 /// counts: the contract's common limit (key 9040 in the common database) and the limit of the
-/// database they open, each against the other users already in it. A limit that is not set yet
-/// (a fresh install) does not hold members of sys_admins (the golden user among them): System
-/// Management, where the limits are set, is theirs. Once set, it holds them like everyone.
+/// database they open, each against the other users already in it.
 /// </summary>
 public sealed class AuthenticationService
 {
@@ -28,11 +26,10 @@ public sealed class AuthenticationService
     private readonly ZendazaContractControlsService _contractControls;
     private readonly BroadwayManager _broadway;
     private readonly IHttpContextAccessor _httpContext;
-    private readonly IGroupPermissionEngine _groups;
 
     public AuthenticationService(LoginDbContext loginDb, ZendazaDbContextFactory factory, UserSessionState sessionState,
         ZendazaCdbControlsService cdbControls, ZendazaContractControlsService contractControls, BroadwayManager broadway,
-        IHttpContextAccessor httpContext, IGroupPermissionEngine groups)
+        IHttpContextAccessor httpContext)
     {
         _loginDb = loginDb;
         _factory = factory;
@@ -41,7 +38,6 @@ public sealed class AuthenticationService
         _contractControls = contractControls;
         _broadway = broadway;
         _httpContext = httpContext;
-        _groups = groups;
     }
 
     /// <summary>
@@ -114,7 +110,6 @@ public sealed class AuthenticationService
     /// </summary>
     private async Task CheckLicencesAsync(string username, string contractNumber)
     {
-        var administrator = _groups.IsInGroup(username, UserGroups.SysAdmin);
         using var cdb = _factory.CreateCommonDbContext(contractNumber);
         var webUsers = _broadway.GetAllSessions().Select(s => s.Username).ToList();
         var webDatabases = await cdb.CdbRpcs.Where(r => webUsers.Contains(r.RpcId))
@@ -126,7 +121,7 @@ public sealed class AuthenticationService
             .ToList();
 
         var commonLimit = await _cdbControls.GetLicenseLimitAsync();
-        if (inUse.Select(p => p.User).Distinct().Count() >= commonLimit && !(administrator && commonLimit == 0))
+        if (inUse.Select(p => p.User).Distinct().Count() >= commonLimit)
             throw new LicenceLimitReachedException("All licences are in use.", string.Empty);
 
         // cdb_process and cdb_rpcs hold the database as its letter (A when unset).
@@ -135,7 +130,7 @@ public sealed class AuthenticationService
         var inDatabase = inUse.Where(p => (string.IsNullOrEmpty(p.Database) ? "A" : p.Database[^1..]) == letter)
             .Select(p => p.User).Distinct().Count();
         var databaseLimit = await _contractControls.GetLicenseLimitAsync();
-        if (inDatabase >= databaseLimit && !(administrator && databaseLimit == 0))
+        if (inDatabase >= databaseLimit)
             throw new LicenceLimitReachedException($"All licences are in use for database {database}.", database);
     }
 
