@@ -75,7 +75,7 @@ internal static class Program
         }
     }
 
-    internal static async Task ListenAsync(
+    private static async Task ListenAsync(
         DaemonOptions options,
         ProvisioningDaemonService service,
         IProvisioningAuthorizer authorizer,

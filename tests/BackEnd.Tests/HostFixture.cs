@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using MiriLor.DatabaseORM.Utilities;
 using MiriLor.Provisioning;
 
@@ -39,5 +40,14 @@ public sealed class HostFixture : IAsyncLifetime
         if (Directory.Exists(Path.Combine(new ProvisioningOptions().DataRoot, database)))
             Directory.Delete(Path.Combine(new ProvisioningOptions().DataRoot, database), true);
         DatabaseInformation.SaveContractDatabases(DatabaseInformation.GetContractDatabases().Where(d => d.Database != database));
+    }
+
+    /// <summary>The built zendaza-provisiond serving <paramref name="socket"/> for group root, once the socket is there.</summary>
+    public static async Task<Process> StartDaemonAsync(string socket)
+    {
+        var daemon = Process.Start(Path.Combine(AppContext.BaseDirectory, "zendaza-provisiond"), ["--socket", socket, "--group", "root"]);
+        while (!File.Exists(socket))
+            await Task.Delay(100);
+        return daemon;
     }
 }

@@ -1,35 +1,31 @@
+using System.Diagnostics;
 using System.Net.Sockets;
-using MiriLor.Provisioning;
 using MiriLor.Provisioning.Client;
 using MiriLor.Provisioning.Contracts;
-using MiriLor.Provisioning.Daemon;
 
 namespace BackEnd.Tests.Daemon;
 
-/// <summary>ProvisioningClient against the daemon's own listener on a temporary socket.</summary>
+/// <summary>ProvisioningClient against the built daemon on a temporary socket; zadmin is in the installed zendaza_admins.</summary>
 [Collection("host")]
-public sealed class ProvisioningDaemonTests : IDisposable
+public sealed class ProvisioningDaemonTests : IAsyncLifetime
 {
     private readonly string _dir = Directory.CreateTempSubdirectory("provisiond-").FullName;
-    private readonly CancellationTokenSource _stop = new();
     private readonly string _socket;
     private readonly ProvisioningClient _client;
+    private Process? _daemon;
 
     public ProvisioningDaemonTests()
     {
         _socket = Path.Combine(_dir, "provisiond.sock");
-        File.WriteAllText(Path.Combine(_dir, "zendaza_admins"), "admin\n");
-        var options = new DaemonOptions { SocketPath = _socket, SocketGroup = "root", GroupsDirectory = _dir };
-        var authorizer = new GroupProvisioningAuthorizer(options);
-        var service = new ProvisioningDaemonService(new ProvisioningOptions(), options, authorizer,
-            new OperationStore(options.OperationHistory), _ => { });
-        _ = Program.ListenAsync(options, service, authorizer, _stop.Token);
         _client = new ProvisioningClient(new ProvisioningClientOptions { SocketPath = _socket });
     }
 
-    public void Dispose()
+    public async Task InitializeAsync() => _daemon = await HostFixture.StartDaemonAsync(_socket);
+
+    public async Task DisposeAsync()
     {
-        _stop.Cancel();
+        _daemon!.Kill();
+        await _daemon.WaitForExitAsync();
         Directory.Delete(_dir, recursive: true);
     }
 
@@ -45,7 +41,7 @@ public sealed class ProvisioningDaemonTests : IDisposable
     {
         var request = new ConvergeDatabaseRequest
         {
-            RequestId = "test:10014C", Database = "10014C", DisplayName = "Company C", RequestedBy = "admin",
+            RequestId = "test:10014C", Database = "10014C", DisplayName = "Company C", RequestedBy = "zadmin",
         };
         try
         {
