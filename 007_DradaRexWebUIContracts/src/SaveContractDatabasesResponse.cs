@@ -63,9 +63,9 @@ public sealed record ProvisioningProgress
     /// <summary>
     /// Friendly name of the step currently running.
     /// </summary>
-    public string? CurrentStep { get; init; }
+    public string CurrentStep { get; init; } = string.Empty;
 
-    public string? Message { get; init; }
+    public string Message { get; init; } = string.Empty;
 
     /// <summary>
     /// True once the operation has finished.

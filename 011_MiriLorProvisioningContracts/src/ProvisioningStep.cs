@@ -71,7 +71,7 @@ public sealed record StepOutcome
     /// <summary>Gets the step.</summary>
     public required ProvisioningStep Step { get; init; }
 
-    /// <summary>Gets the state observed before the step ran; the engine sets it from its reading once the step returns.</summary>
+    /// <summary>Gets the state observed before the step ran.</summary>
     public StepState Before { get; init; }
 
     /// <summary>Gets the state observed after the step finished.</summary>
