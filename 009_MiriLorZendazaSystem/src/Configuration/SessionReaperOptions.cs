@@ -15,13 +15,13 @@ namespace MiriLor.ZendazaSystem.Configuration
         [Description("End a session after InactivityTimeout_Minutes without user activity.")]
         public bool InactivityTimeout_Enabled { get; set; }
 
-        public int InactivityTimeout_Minutes { get; set; }
+        public int InactivityTimeout_Minutes { get; set; } = 30;
 
         [Description("End a session whose browser stops sending its heartbeat every HeartBeat_Interval_Minutes, after HeartBeat_GracePeriod_Seconds more.")]
         public bool HeartBeat_Enabled { get; set; }
 
-        public int HeartBeat_Interval_Minutes { get; set; }
+        public int HeartBeat_Interval_Minutes { get; set; } = 5;
 
-        public int HeartBeat_GracePeriod_Seconds { get; set; }
+        public int HeartBeat_GracePeriod_Seconds { get; set; } = 30;
     }
 }

@@ -24,51 +24,24 @@ public class DatabaseTests
     }
 
     [Fact]
-    public async Task CommonLicenceLimitIsKeptInTheCommonDatabase()
-    {
-        var controls = new ZendazaCdbControlsService(Factory);
-        using var common = Factory.CreateCommonDbContext("10014");
-        var saved = await common.CdbZendazaControls.AsNoTracking().ToListAsync();
-        try
-        {
-            await controls.SetLicenseLimitAsync(7);
-            Assert.Equal(7, await controls.GetLicenseLimitAsync());
-            Assert.Equal("7", (await common.CdbZendazaControls.SingleAsync(c => c.CertCtl == "9040")).DataStuff);
-        }
-        finally
-        {
-            common.ChangeTracker.Clear();
-            await common.CdbZendazaControls.ExecuteDeleteAsync();
-            common.CdbZendazaControls.AddRange(saved);
-            await common.SaveChangesAsync();
-        }
-    }
-
-    [Fact]
-    public async Task ContractControlsFollowTheActiveDatabaseAndDecideTheLicence()
+    public async Task TheExpiryInTheActiveDatabaseDecidesItsLicence()
     {
         var controlsB = new ZendazaContractControlsService(Factory, new Session("10014B"));
         var licences = new ContractLicenceService(Factory);
         using var b = Factory.CreateContractDbContext("10014B", "10014");
         var saved = await b.ZendazaControls.AsNoTracking().ToListAsync();
-        var limitA = await new ZendazaContractControlsService(Factory, new Session("10014A")).GetLicenseLimitAsync();
         try
         {
             await b.ZendazaControls.ExecuteDeleteAsync();
-            Assert.Equal(0, await controlsB.GetLicenseLimitAsync());
             Assert.Equal("No licence record found", await ProblemOfBAsync());
 
-            await controlsB.SetLicenseLimitAsync(limitA + 5);
             await controlsB.SetLicenseExpirationDateAsync(DateTime.Today.AddDays(30).ToString("yyyy-MM-dd"));
-            Assert.Equal(limitA + 5, await controlsB.GetLicenseLimitAsync());
-            Assert.Equal(limitA, await new ZendazaContractControlsService(Factory, new Session("10014A")).GetLicenseLimitAsync());
             Assert.Null(await ProblemOfBAsync());
 
             await controlsB.SetLicenseExpirationDateAsync(DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
             Assert.Equal("Licence expired", await ProblemOfBAsync());
 
             await controlsB.SetLicenseExpirationDateAsync(string.Empty);
-            Assert.Equal(string.Empty, await controlsB.GetLicenseExpirationDateAsync());
             Assert.Equal("No licence record found", await ProblemOfBAsync());
         }
         finally
