@@ -62,6 +62,7 @@ static class Program
             }
 
             var databases = new List<DatabaseStatus>();
+            bool contractIncomplete = false;
             foreach (string t in targets)
             {
                 // Any five-character argument is taken as a contract number; anything else,
@@ -72,6 +73,9 @@ static class Program
                     // The contract header is text-only; JSON output carries just the database
                     // list, so login_db and common states never reach JSON.
                     if (!json && !quiet) WriteContractHeader(c);
+                    if (c.LoginDatabase.State is not (StepState.Complete or StepState.Skipped) ||
+                        c.CommonDatabase.State is not (StepState.Complete or StepState.Skipped))
+                        contractIncomplete = true;
                     databases.AddRange(c.Members);
                 }
                 else
@@ -89,7 +93,7 @@ static class Program
 
             // An empty list makes All return true, so exit 0; this is only reachable with explicit
             // targets, since an empty host list already exited 2.
-            return databases.All(static d => d.IsComplete) ? ExitComplete : ExitIncomplete;
+            return !contractIncomplete && databases.All(static d => d.IsComplete) ? ExitComplete : ExitIncomplete;
         }
         catch (ArgumentException e)
         {

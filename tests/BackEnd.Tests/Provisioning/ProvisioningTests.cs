@@ -73,6 +73,7 @@ public class ProvisioningTests
         Assert.Contains("\"DisplayName\": \"Company A\"", output);
 
         Assert.Equal(1, (await RunAsync("zendaza-db-status", "10014Z")).Exit);
+        Assert.Equal(1, (await RunAsync("zendaza-db-status", "10015")).Exit);
         Assert.Equal(2, (await RunAsync("zendaza-db-status", "1001")).Exit);
         Assert.Equal(2, (await RunAsync("zendaza-db-status", "--bogus")).Exit);
     }
