@@ -52,7 +52,16 @@ internal static class Program
 
         using var stopping = new CancellationTokenSource();
         Console.CancelKeyPress += (_, e) => { e.Cancel = true; stopping.Cancel(); };
-        AppDomain.CurrentDomain.ProcessExit += (_, _) => stopping.Cancel();
+        AppDomain.CurrentDomain.ProcessExit += (_, _) =>
+        {
+            try
+            {
+                stopping.Cancel();
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        };
 
         try
         {

@@ -30,6 +30,14 @@ public sealed class ProvisioningDaemonTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Ctrl_c_stops_the_daemon_with_exit_code_0()
+    {
+        Process.Start("kill", ["-INT", _daemon!.Id.ToString()]);
+        await _daemon.WaitForExitAsync();
+        Assert.Equal(0, _daemon.ExitCode);
+    }
+
+    [Fact]
     public async Task IsAvailable_is_a_ping_that_answers()
     {
         Assert.True(await _client.IsAvailableAsync());
