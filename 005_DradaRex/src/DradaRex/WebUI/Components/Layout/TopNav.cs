@@ -85,7 +85,7 @@ namespace DradaRex.WebUI.Components.Layout
                 __builder2.AddComponentParameter(24, "href", (object?)"/account/logout");
                 // Turning off enhanced navigation makes the logout link do a full page load. The
                 // server-side logout then runs instead of being handled as an in-app route change.
-                __builder2.AddComponentParameter(25, "data-enhance", (object?)"false");
+                __builder2.AddComponentParameter(25, "data-enhance-nav", (object?)"false");
                 // The flag is set on window.top, not window, so a logout started inside a frame is
                 // still marked on the outermost window. The name must match what the page's
                 // scripts read.
