@@ -35,7 +35,7 @@ public class FrameController : Controller
         // Both paths are fully resolved first, so a document name containing ".." that leaves the
         // user's download folder fails the prefix test and gets the same NotFound as a missing
         // file.
-        if (!filePath.StartsWith(directory) || !System.IO.File.Exists(filePath))
+        if (!filePath.StartsWith(directory + Path.DirectorySeparatorChar) || !System.IO.File.Exists(filePath))
         {
             return NotFound();
         }
