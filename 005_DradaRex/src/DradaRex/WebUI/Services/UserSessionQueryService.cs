@@ -55,10 +55,10 @@ public class UserSessionQueryService
         // 2. Fetch license counts
         int totalContractLicenses = await _cdbControls.GetLicenseLimitAsync();
         int totalDbLicenses = await _contractControls.GetLicenseLimitAsync();
-        // Drops the first five characters, assuming a five-character contract number: "2216A"
+        // Keeps only the last character, the database letter after the contract number: "2216A"
         // becomes "A", which is how CDB process rows store DbId. A null ActiveDatabase stays null,
-        // and a string shorter than five characters throws.
-        var activeDbLetter = _sessionState.ActiveDatabase?[5..]; // Remove contract number prefix
+        // and an empty string throws.
+        var activeDbLetter = _sessionState.ActiveDatabase?[^1..]; // Remove contract number prefix
 
         // 3. Fetch web sessions and CDB records
         var webSessions = _broadway.GetAllSessions()
