@@ -30,10 +30,10 @@ namespace DradaRex.WebUI.Client.Components
                 return "---";
             }
 
-            // The "hh" format shows only hours within a day, so 26 hours elapsed displays as
-            // 02:00:00.
+            // Hours are shown as a total rather than within a day, so 26 hours elapsed displays as
+            // 26:00:00.
             var elapsed = DateTime.UtcNow - s.LoginTime.Value.ToUniversalTime();
-            return elapsed.ToString(@"hh\:mm\:ss");
+            return $"{(int)elapsed.TotalHours:00}:{elapsed.Minutes:00}:{elapsed.Seconds:00}";
         }
 
         private async Task Terminate(string rpcId)
