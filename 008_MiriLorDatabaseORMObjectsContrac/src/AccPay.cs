@@ -218,18 +218,16 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.Invoice).HasColumnName("inv").HasMaxLength(13);
 
                 // Values are stored as a plain date, so any time of day is not kept. A value that
-                // is not already UTC is first converted with ToUniversalTime, which can move it to
-                // the previous or next day before truncation; for example 00:30 local at UTC+10
-                // becomes 14:30 UTC of the day before. Values read back are marked Utc, never
-                // Local.
+                // is not already UTC is only marked Utc, without shifting its clock, so the stored
+                // day is the day given. Values read back are marked Utc, never Local.
                 entity.Property(e => e.InvoiceDate).HasColumnName("invdate").HasColumnType("date")
-                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.DueDate).HasColumnName("duedate").HasColumnType("date")
-                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.ChequeDate).HasColumnName("chqdate").HasColumnType("date")
-                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.ChequeNumber).HasColumnName("chqno").HasMaxLength(8);
 
@@ -295,17 +293,17 @@ namespace MiriLor.DatabaseORM.Objects.Contract
 
                 entity.Property(e => e.RpcCreator).HasColumnName("rpc_creator").HasMaxLength(6);
 
-                // Same UTC conversion and date-only storage as the invoice date, so the audit
-                // creation time keeps only its UTC calendar day.
+                // Values not already UTC are marked UTC without shifting and stored date-only, so
+                // the audit creation time keeps only its calendar day.
                 entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
-                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.RpcModifier).HasColumnName("rpc_mod").HasMaxLength(6);
 
-                // Same rule as the creation date: the modification time is reduced to its UTC
+                // Same rule as the creation date: the modification time is reduced to its
                 // calendar day.
                 entity.Property(e => e.ModificationDate).HasColumnName("mod_date").HasColumnType("date")
-                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                    .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.FxType223).HasColumnName("fx_type_223").HasMaxLength(3);
 
