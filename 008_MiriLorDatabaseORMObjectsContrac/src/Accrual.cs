@@ -54,15 +54,14 @@ namespace MiriLor.DatabaseORM.Objects.Contract
 
                 entity.Property(e => e.ProjectCode).HasColumnName("proj").HasMaxLength(7);
 
-                // The column holds only a date. On write, a value that is not UTC is shifted with
-                // ToUniversalTime, which treats Unspecified as local time. On a UTC+2 machine,
-                // local midnight on the 5th becomes 22:00 on the 4th, so the 4th is stored. On
+                // The column holds only a date. On write, a value that is not UTC is marked UTC
+                // without shifting, so its calendar date is kept on any machine. On
                 // read, values come back marked UTC.
                 entity.Property(e => e.AccrualDate)
                     .HasColumnName("accrual_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                        v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                         v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
                 entity.Property(e => e.AllocationCode).HasColumnName("alloc").HasMaxLength(4);
@@ -75,17 +74,17 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.AccrualAmount).HasColumnName("accrual_amt").HasColumnType("numeric(20,2)");
 
                 entity.Property(e => e.RpcCreator).HasColumnName("rpc_creator").HasMaxLength(6);
-                // Null is written and read as null. A set value gets the same UTC shift and date
+                // Null is written and read as null. A set value gets the same UTC marking and date
                 // truncation as AccrualDate.
                 entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.RpcModifier).HasColumnName("rpc_mod").HasMaxLength(6);
                 entity.Property(e => e.ModificationDate).HasColumnName("mod_date").HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             });
         }
