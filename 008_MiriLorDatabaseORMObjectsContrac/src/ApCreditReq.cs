@@ -220,13 +220,12 @@ public class ApCreditReq
                 .HasColumnName("rpc_cancel")
                 .HasMaxLength(6);
 
-            // Non-UTC values become UTC before the time of day is dropped, which can shift the
-            // date: local midnight at UTC+10 becomes 14:00 UTC the day before, so the previous day
-            // is stored. Values read back are marked UTC.
+            // The calendar date is stored as given, without converting its Kind, so the stored
+            // day matches the value's own date. Values read back are marked UTC.
             entity.Property(e => e.CancelDate)
                 .HasColumnName("cancel_date")
                 .HasColumnType("date")
-                .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
+                .HasConversion(v => v.HasValue ? v.Value.Date : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             entity.Property(e => e.FolioOpendoc)
                 .HasColumnName("wfolio_opendoc")
