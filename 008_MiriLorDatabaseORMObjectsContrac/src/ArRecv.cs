@@ -198,28 +198,28 @@ public class ArRecv
             entity.Property(e => e.SentGroup660).HasColumnName("sent_group_660").HasMaxLength(5);
             entity.Property(e => e.TemplateId).HasColumnName("template_id").HasMaxLength(3);
 
-            // Writes turn a non-UTC value into UTC with ToUniversalTime, which treats Unspecified
-            // as local time, so the stored day can move when the local offset crosses midnight.
+            // Writes stamp a non-UTC value as Utc without shifting it, so the stored day is the
+            // calendar day that was given.
             // Reads stamp the value as Utc without shifting it, so the round trip keeps the stored
             // day.
             entity.Property(e => e.InvoiceDate)
                 .HasColumnName("invdate")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
 
             entity.Property(e => e.DueDate)
                 .HasColumnName("duedate")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
 
             entity.Property(e => e.ReceiptDate)
                 .HasColumnName("recdate")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
 
@@ -248,7 +248,7 @@ public class ArRecv
             entity.Property(e => e.CreateDate)
                 .HasColumnName("create_date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
             entity.Property(e => e.RpcChange).HasColumnName("rpc_change").HasMaxLength(6);
@@ -256,7 +256,7 @@ public class ArRecv
             entity.Property(e => e.ChangeDate)
                 .HasColumnName("change_date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
 
@@ -278,7 +278,7 @@ public class ArRecv
             entity.Property(e => e.ApplyToDate)
                 .HasColumnName("apply_to_date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
             entity.Property(e => e.ClaimReportFlag).HasColumnName("claim_report_fl").HasMaxLength(1);
