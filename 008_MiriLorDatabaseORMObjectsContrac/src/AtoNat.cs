@@ -41,12 +41,12 @@ public class AtoNat
             entity.HasKey(e => new { e.NatNumber, e.StartDate, e.Scale, e.Cutoff });
 
             entity.Property(e => e.NatNumber).HasColumnName("nat_number").HasMaxLength(6);
-            // Stored as a date, so any time of day is dropped; values are forced to UTC on the way
-            // in and marked UTC on the way out, as Npgsql expects UTC kinds.
+            // Stored as a date, so any time of day is dropped; values keep their calendar date and
+            // are marked UTC on the way in and on the way out, as Npgsql expects UTC kinds.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasConversion<DateTime>(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc))
                 .HasColumnType("date");
             entity.Property(e => e.Scale).HasColumnName("scale").HasMaxLength(3);
