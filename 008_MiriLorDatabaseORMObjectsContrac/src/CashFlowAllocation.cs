@@ -169,14 +169,14 @@ public class CashFlowAllocation
                   .HasColumnName("alloc")
                   .HasMaxLength(4);
 
-            // Key date column stored as date. On write, non-UTC values are converted to UTC first,
-            // so a local midnight in a zone ahead of UTC is saved as the day before. That changes
-            // which key the row falls under. On read, values are only labelled UTC.
+            // Key date column stored as date. On write, non-UTC values are only labelled UTC
+            // without shifting, so the calendar date and the key stay as given. On read, values
+            // are only labelled UTC.
             entity.Property(e => e.EndDate)
                   .HasColumnName("end_date")
                   .HasColumnType("date")
                   .HasConversion<DateTime>(
-                      v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                      v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                       v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             // All amounts in this table are numeric(20,3), one decimal place more than the cheque
