@@ -157,7 +157,7 @@ public class CashFlowData
                 .HasColumnName("end_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             // Numeric columns with proper types
