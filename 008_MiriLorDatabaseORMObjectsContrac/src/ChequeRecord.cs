@@ -91,7 +91,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
         // ─────────────────────────────────────────────────────────────
         public static void ConfigureModelBuilder(ModelBuilder modelBuilder)
         {
-            // Because chq_date is part of the key, that day shift also changes which row a lookup
+            // Because chq_date is part of the key, its stored day decides which row a lookup
             // or update matches.
             modelBuilder.Entity<ChequeRecord>(entity =>
             {
@@ -106,11 +106,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // Composite Key columns
                 entity.Property(e => e.ChequeNumber).HasColumnName("chqno").HasMaxLength(8);
                 entity.Property(e => e.OrgId).HasColumnName("org").HasMaxLength(6);
-                // Column type date drops the time of day, and the UTC shift runs before that, so a
-                // local midnight east of UTC is stored as the previous day.
+                // Column type date drops the time of day; non-UTC values keep their calendar day
+                // and are only marked as UTC.
                 entity.Property(e => e.ChequeDate).HasColumnName("chq_date").HasColumnType("date")
                     .HasConversion(
-                       v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                       v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                        v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
                 // BankId is two characters and part of the key, so a longer value fails on save
                 // rather than being trimmed.
@@ -134,18 +134,18 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // Date Columns - Configured with UTC Value Converters
                 entity.Property(e => e.ReconciliationDate).HasColumnName("rec_date").HasColumnType("date")
                     .HasConversion(
-                       v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                       v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                        v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
                 // Single-character flag, like rec_fl and company.
                 entity.Property(e => e.AutoReconciliationFlag).HasColumnName("auto_rec_fl").HasMaxLength(1);
                 entity.Property(e => e.RpcCreator).HasColumnName("rpc_creator").HasMaxLength(6);
 
-                // Same nullable UTC converter as rec_date, with the same day shift for non-UTC
+                // Same nullable UTC converter as rec_date, keeping the calendar day for non-UTC
                 // values.
                 entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
                     .HasConversion(
-                       v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                       v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                        v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
                 // Code/Reference Columns
