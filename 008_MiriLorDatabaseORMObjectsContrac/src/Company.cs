@@ -230,15 +230,15 @@ public class Company
                 .HasColumnName("ar_journals_fl")
                 .HasMaxLength(35);
 
-            // Writes a non-UTC value after ToUniversalTime, so a Local value near midnight can
-            // land on the previous or next calendar day once the time is dropped for the date
-            // column. Example: local midnight at UTC+10 becomes 14:00 UTC of the day before, and
-            // that earlier day is what gets stored.
+            // Writes a non-UTC value as its own calendar date marked as UTC, so a Local value
+            // near midnight keeps the day it was entered on once the time is dropped for the date
+            // column. Example: local midnight at UTC+10 is stored as that same day, not the day
+            // before.
             _ = entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
 
@@ -248,7 +248,7 @@ public class Company
                 .HasColumnName("end_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
 
@@ -281,7 +281,7 @@ public class Company
                 .HasColumnName("pay_rollover_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
 
