@@ -86,11 +86,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.OrderNumber).HasColumnName("ord").HasMaxLength(8);
                 entity.Property(e => e.OrgId).HasColumnName("org").HasMaxLength(6);
                 entity.Property(e => e.Stage).HasColumnName("stage").HasMaxLength(4);
-                // A "date" column keeps no time or zone, so this trims to the UTC calendar day. A
-                // local value near midnight can land on the neighbouring day once converted.
+                // A "date" column keeps no time or zone, so this keeps the calendar day of the
+                // value as given, whatever its kind.
                 // Values read back are marked Utc so they compare cleanly with other UTC values.
                 entity.Property(e => e.SentDate).HasColumnName("sent_date").HasColumnType("date")
-                      .HasConversion(v => v.HasValue ? (DateTime?)(DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                      .HasConversion(v => v.HasValue ? (DateTime?)(DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.WhoDo).HasColumnName("who_do").HasMaxLength(6);
                 entity.Property(e => e.RpcDo).HasColumnName("rpc_do").HasMaxLength(6);
                 entity.Property(e => e.NfolioNote603).HasColumnName("nfolio_note_603").HasMaxLength(9);
@@ -152,10 +152,10 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.Revision).HasColumnName("revision").HasMaxLength(2).IsRequired();
                 entity.Property(e => e.Object408).HasColumnName("object_408").HasMaxLength(1);
                 entity.Property(e => e.RpcCreator).HasColumnName("rpc_creator").HasMaxLength(6);
-                // Same UTC handling as the sent date. Converted values are cut to the UTC day, so
-                // a local time late in the evening can be stored as the next day.
+                // Same handling as the sent date. Values keep the calendar day they were given,
+                // whatever their kind.
                 entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
-                      .HasConversion(v => v.HasValue ? (DateTime?)(DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                      .HasConversion(v => v.HasValue ? (DateTime?)(DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 
                 // NoAction means a correspondence item that still has links cannot be deleted.
                 // Remove its outlink rows first.
