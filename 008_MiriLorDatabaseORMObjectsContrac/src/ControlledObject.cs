@@ -138,14 +138,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                 entity.Property(e => e.CreatorRpc)
                     .HasColumnName("rpc_creator")
                     .HasMaxLength(6);
-                // The column type is date, so the time of day is dropped on save. A local value is
-                // first shifted to UTC, which can move it to another day: 01:00 local at UTC+2
-                // becomes 23:00 UTC on the previous day and is stored as that earlier date.
+                // The column type is date, so the time of day is dropped on save. A local or
+                // unspecified value is only marked as UTC, not shifted, so its calendar day is kept.
                 entity.Property(e => e.CreateDate)
                     .HasColumnName("create_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 // Revision slots 1 to 9 are independent columns; nothing here requires lower slots
@@ -153,13 +152,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                 entity.Property(e => e.Status1Revision)
                     .HasColumnName("status_431_1_rev")
                     .HasMaxLength(4);
-                // Same UTC date conversion as CreateDate; every status date repeats it, so a
+                // Same UTC date marking as CreateDate; every status date repeats it, so a
                 // change to the rule must be made in all nine plus CreateDate.
                 entity.Property(e => e.Status1Date)
                     .HasColumnName("status_431_1_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status2Revision)
@@ -169,7 +168,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_2_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status3Revision)
@@ -179,7 +178,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_3_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status4Revision)
@@ -189,7 +188,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_4_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status5Revision)
@@ -199,7 +198,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_5_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status6Revision)
@@ -209,7 +208,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_6_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status7Revision)
@@ -219,7 +218,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_7_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status8Revision)
@@ -229,7 +228,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_8_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
                 entity.Property(e => e.Status9Revision)
@@ -239,7 +238,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("status_431_9_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
 
