@@ -71,14 +71,14 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.Subject).HasColumnName("subject").HasMaxLength(512);
                 entity.Property(e => e.XOriginalTo).HasColumnName("x_original_to").HasMaxLength(128);
                 entity.Property(e => e.DeliveredTo).HasColumnName("delivered_to").HasMaxLength(128);
-                // Every date column here uses the same two-way conversion: on write, a value whose
-                // Kind is not Utc is turned to UTC with ToUniversalTime, and on read the value is
-                // marked Utc.
+                // Every date column here other than sent_date uses the same two-way conversion: on
+                // write, a value whose Kind is not Utc is marked Utc without shifting its clock,
+                // and on read the value is marked Utc. sent_date keeps the calendar day as given.
                 entity.Property(e => e.SentDate)
                     .HasColumnName("sent_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 // Npgsql writes only UTC values to timestamp with time zone, so converting here
                 // keeps a Local or Unspecified value from being rejected on save.
@@ -92,7 +92,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("sent_date_zendaza")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.SentTimeZendaza)
                     .HasColumnName("sent_time_zendaza")
@@ -104,7 +104,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("received_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.ReceivedStamp)
                     .HasColumnName("received_stamp")
@@ -116,7 +116,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("received_date_zendaza")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.ReceivedTimeZendaza)
                     .HasColumnName("received_time_zendaza")
@@ -126,13 +126,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.RpcTo).HasColumnName("rpc_to").HasMaxLength(6);
                 entity.Property(e => e.DeletedFlag).HasColumnName("del_fl").HasMaxLength(1);
-                // The filed date is handled like the sent and received dates, so only its UTC
-                // calendar day is stored.
+                // The filed date is handled like the received dates, so only its calendar day
+                // as given is stored.
                 entity.Property(e => e.Filed)
                     .HasColumnName("filed")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             });
         }
