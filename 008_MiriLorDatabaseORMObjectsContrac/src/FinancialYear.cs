@@ -39,10 +39,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
 				entity.HasKey(e => e.Value);                                            // Set Primary Key
 				// Four characters at most, so the year code is a short fixed form.
 				entity.Property(e => e.Value).HasColumnName("fin_year").HasMaxLength(4);  // Map property to snake_case
-				// Local or unspecified times are shifted to UTC before saving, and values read
-				// back are marked UTC without shifting, since a date column keeps no kind.
-				entity.Property(e => e.StartDate).HasColumnName("ys_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
-				entity.Property(e => e.EndDate).HasColumnName("ye_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+				// Local or unspecified times are marked UTC before saving without shifting, and
+				// values read back are marked UTC without shifting, since a date column keeps no
+				// kind.
+				entity.Property(e => e.StartDate).HasColumnName("ys_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+				entity.Property(e => e.EndDate).HasColumnName("ye_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 			});
 		}
 	}
