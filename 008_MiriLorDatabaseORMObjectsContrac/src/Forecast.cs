@@ -144,17 +144,17 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("alloc")
                     .HasMaxLength(4);
 
-                // On write, a value whose Kind is not Utc is converted with ToUniversalTime, which
-                // treats both Local and Unspecified as local time. The column is a plain date, so
-                // only the day part of the converted value is kept. For example, local midnight at
-                // UTC+2 becomes 22:00 UTC on the previous day and is stored as that earlier date.
-                // On read, the value is only tagged as UTC and not shifted, so a round trip can
-                // differ from the local day that was written.
+                // On write, a value whose Kind is not Utc is only tagged as UTC and not shifted,
+                // so both Local and Unspecified keep their calendar day. The column is a plain
+                // date, so only the day part of the value is kept. For example, local midnight at
+                // UTC+2 is stored as that same date.
+                // On read, the value is only tagged as UTC and not shifted, so a round trip
+                // returns the day that was written.
                 entity.Property(e => e.SystemForecastDate)
                     .HasColumnName("system_fc_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 // numeric(20,2) allows 18 digits before the decimal point and 2 after. PostgreSQL
@@ -194,12 +194,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnType("numeric(20,2)");
 
                 // Uses the same UTC conversion as SystemForecastDate. Values set as local midnight
-                // can be stored one day earlier when the local offset is ahead of UTC.
+                // keep their calendar day whatever the local offset.
                 entity.Property(e => e.VarianceDate)
                     .HasColumnName("variance_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.PreviousVariance)
