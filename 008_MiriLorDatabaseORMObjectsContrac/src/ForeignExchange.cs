@@ -97,11 +97,10 @@ public class ForeignExchange
             entity.Property(e => e.CompanyId).HasColumnName("company").HasMaxLength(1);
             entity.Property(e => e.BankId).HasColumnName("bank_id").HasMaxLength(2);
             entity.Property(e => e.Currency223).HasColumnName("currency_223").HasMaxLength(3);
-            // A "date" column drops the time of day. The date is converted to UTC before it is
-            // truncated, so a local time near midnight can be stored as the neighbouring day,
-            // which changes which key it matches.
+            // A "date" column drops the time of day. A non-UTC date is marked as UTC without
+            // shifting its clock time, so the calendar day given is the day stored and keyed.
             entity.Property(e => e.AsAtDate).HasColumnName("asat_date").HasColumnType("date")
-                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             // numeric(10,5) holds five integer digits and five decimals, so the largest value is
             // 99999.99999. A factor of 1.234567 is rounded to 1.23457 on save.
@@ -113,9 +112,9 @@ public class ForeignExchange
             // Null stays null in both directions. Values read back are marked as UTC but always
             // carry midnight, because the column is a date.
             entity.Property(e => e.ModDate).HasColumnName("mod_date").HasColumnType("date")
-                // Convert DateTime to UTC when writing to the database.
+                // Mark DateTime as UTC, without shifting it, when writing to the database.
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     // Specify DateTimeKind.Utc when reading from the database.
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : default);
             // This has the same precision limit as the receivable and payable factors.
