@@ -102,18 +102,18 @@ public class ForeignExchangeAPAdjustment
             entity.Property(e => e.CompanyId).HasColumnName("company").HasMaxLength(1);
             entity.Property(e => e.BankId).HasColumnName("bank_id").HasMaxLength(2);
             entity.Property(e => e.Currency223).HasColumnName("currency_223").HasMaxLength(3);
-            // Converting to UTC before the date is truncated can move a local time near midnight
-            // onto the adjacent day.
+            // A local or unspecified value keeps its own calendar date and is not shifted to UTC
+            // before the date is truncated.
             entity.Property(e => e.AsAtDate).HasColumnName("asat_date").HasColumnType("date")
-                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             // The column holds at most eight characters, and a longer cheque number fails on save.
             entity.Property(e => e.ChequeNumber).HasColumnName("chqno").HasMaxLength(8);
             // Only the calendar date is kept. A null cheque date is stored as null.
             entity.Property(e => e.ChequeDate).HasColumnName("chqdate").HasColumnType("date")
-                // Convert DateTime to UTC when writing to the database.
+                // Mark DateTime as UTC, without shifting it, when writing to the database.
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     // Specify DateTimeKind.Utc when reading from the database.
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : default);
             // numeric(20,2) keeps two decimals, so 10.005 is rounded to 10.01 on save. The foreign
