@@ -109,19 +109,19 @@ public class ForeignExchangeARAdjustment
             entity.Property(e => e.Company).HasColumnName("company").HasMaxLength(1);
             entity.Property(e => e.BankId).HasColumnName("bank_id").HasMaxLength(2);
             entity.Property(e => e.Currency223).HasColumnName("currency_223").HasMaxLength(3);
-            // Converting to UTC before the date is truncated can shift a local time near midnight
-            // onto the adjacent day, and that changes the key.
+            // A local or unspecified value is marked UTC without shifting before the date is
+            // truncated, so it keeps its calendar day and the key it was given.
             entity.Property(e => e.AsAtDate).HasColumnName("asat_date").HasColumnType("date")
-                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             // The column holds at most nine characters. As a required key part, it must be set
             // when the object is created.
             entity.Property(e => e.ArReceivableFolioXref).HasColumnName("vfolio_arrecv_xref").HasMaxLength(9);
             // Only the calendar date is kept. A null invoice date is stored as null.
             entity.Property(e => e.InvoiceDate).HasColumnName("invdate").HasColumnType("date")
-                // Convert DateTime to UTC when writing to the database.
+                // Mark DateTime as UTC, without shifting it, when writing to the database.
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     // Specify DateTimeKind.Utc when reading from the database.
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : default);
             // All four amounts use numeric(20,2), so anything beyond two decimals is rounded on
