@@ -139,12 +139,12 @@ public class HistoricalPayment
             entity.Property(e => e.Amount).HasColumnName("amount").HasColumnType("numeric(20, 2)");
             entity.Property(e => e.RemittancePrinter).HasColumnName("rem_printer").HasMaxLength(3);
             entity.Property(e => e.ChequePrinter).HasColumnName("chq_printer").HasMaxLength(3);
-            // The date column drops the time part. On write, a Local or Unspecified value is first
-            // moved to UTC, which can shift it a day: 2024-03-01 00:30 local at UTC+2 is stored as
-            // the 29th of February. On read the kind is set to Utc.
+            // The date column drops the time part. On write, the calendar day of the value is kept
+            // as given, whatever its kind: 2024-03-01 00:30 local at UTC+2 is stored as
+            // the 1st of March. On read the kind is set to Utc.
             entity.Property(e => e.RemittanceDate).HasColumnName("remit_date").HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
             entity.Property(e => e.Payrun).HasColumnName("payrun").HasColumnType("numeric(6, 0)");
             // Npgsql's timestamp with time zone takes only UTC DateTime values; this conversion
