@@ -282,15 +282,16 @@ public class Incoming
             entity.Property(e => e.DocumentType491)
                 .HasColumnName("document_type_491")
                 .HasMaxLength(3);
-            // A local or unspecified DateTime is moved to UTC before writing and values read back
-            // are marked UTC, because the Npgsql provider refuses a non-UTC DateTime for timestamp
-            // with time zone. ToUniversalTime treats an Unspecified value as local time, so 10:00
+            // A local or unspecified DateTime keeps its calendar date and is marked UTC before
+            // writing, and values read back are marked UTC, because the Npgsql provider refuses a
+            // non-UTC DateTime for timestamp with time zone. In the columns below that call
+            // ToUniversalTime, an Unspecified value is treated as local time, so 10:00
             // Unspecified on a UTC+2 host is stored as 08:00.
             entity.Property(e => e.DocumentDate)
                 .HasColumnName("document_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime(), DateTimeKind.Utc) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // Stored as timestamp with time zone, so PostgreSQL keeps the UTC instant only; the
             // zone that was originally used goes in the separate recvd_date_tz text column.
@@ -376,13 +377,13 @@ public class Incoming
             entity.Property(e => e.RpcCancel)
                 .HasColumnName("rpc_cancel")
                 .HasMaxLength(6);
-            // A date column with the same UTC shift as DocumentDate, so a local midnight can fall
-            // on the day before.
+            // A date column with the same UTC marking as DocumentDate, so a local midnight keeps
+            // its day.
             entity.Property(e => e.CancelDate)
                 .HasColumnName("cancel_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime(), DateTimeKind.Utc) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc), DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.PaperworkInvoice)
                 .HasColumnName("paperwork_inv")
@@ -398,12 +399,12 @@ public class Incoming
             entity.Property(e => e.RpcWorksheet)
                 .HasColumnName("rpc_worksheet")
                 .HasMaxLength(6);
-            // A date column with the same UTC shift as DocumentDate.
+            // A date column with the same UTC marking as DocumentDate.
             entity.Property(e => e.WorksheetDate)
                 .HasColumnName("worksheet_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime(), DateTimeKind.Utc) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc), DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // numeric(3, 0), so only whole values up to 999 in magnitude fit.
             entity.Property(e => e.WorksheetScTransNo)
@@ -517,13 +518,13 @@ public class Incoming
             entity.Property(e => e.Barcode)
                 .HasColumnName("barcode")
                 .HasMaxLength(20);
-            // A date column with the same UTC shift as DocumentDate, so a due date entered as
-            // local midnight east of UTC is stored a day early.
+            // A date column with the same UTC marking as DocumentDate, so a due date entered as
+            // local midnight east of UTC is stored on the day entered.
             entity.Property(e => e.Duedate)
                 .HasColumnName("duedate")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime(), DateTimeKind.Utc) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc), DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.InvoiceRetention)
                 .HasColumnName("inv_retention")
