@@ -56,14 +56,13 @@ public class MasterCalendar
                 .HasColumnName("daycount")
                 .HasColumnType("numeric(6, 0)");
 
-            // The date column stores no time or zone. Writes convert to local time first, and
-            // reads are tagged Local, so a UTC value near midnight can land on a neighbouring date
-            // when written.
+            // The date column stores no time or zone. Writes keep the date as given, marked
+            // Unspecified without converting it, and reads are tagged Local.
             _ = entity.Property(e => e.DateM)
                 .HasColumnName("date_m")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.ToLocalTime(),
+                    v => DateTime.SpecifyKind(v, DateTimeKind.Unspecified),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Local));
 
             // Defaults to an empty string rather than null, so new rows write an empty flag unless
