@@ -440,25 +440,23 @@ public class CdbRpc
                 .HasMaxLength(1)
                 .HasConversion(safetyTrimmer);
 
-            // The date column keeps no time of day, but a local value is still converted to UTC
-            // before storing. On a machine ahead of UTC, local midnight on a given day becomes a
-            // UTC time on the previous day. The stored date then depends on the machine's time
-            // zone.
+            // The date column keeps no time of day. The clock value is written as given, with no
+            // time zone conversion, so the stored date does not depend on the machine's time zone.
             entity.Property(e => e.AbsentFromDate)
                 .HasColumnName("absent_from_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
-            // This uses the same conversion as AbsentFromDate, so both dates shift in the same way
-            // when a local value crosses midnight in UTC. On read, the value comes back as
+            // This uses the same conversion as AbsentFromDate, so both dates are stored without a
+            // time zone shift. On read, the value comes back as
             // midnight labelled Utc.
             entity.Property(e => e.ReturnDate)
                 .HasColumnName("return_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
         });
     }
