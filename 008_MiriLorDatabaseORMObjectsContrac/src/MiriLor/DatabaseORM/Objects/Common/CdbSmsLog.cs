@@ -132,7 +132,8 @@ public class CdbSmsLog
             // key, its value is only final after the insert.
             entity.Property(e => e.Sequence)
                 .HasColumnName("seq")
-                .HasColumnType("serial");
+                .HasColumnType("serial")
+                .ValueGeneratedOnAdd();
 
             entity.Property(e => e.AutoIActionDateTz)
                 .HasColumnName("auto_i_action_date_tz")
