@@ -40,12 +40,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // The key columns and RpcMod must fit their varchar limits, or PostgreSQL rejects
                 // the row on save.
                 entity.Property(e => e.StatusFlag).HasColumnName("status_fl").HasMaxLength(2);
-                // Values are stored in UTC. A Local value is converted first, and so is an
-                // Unspecified one, because ToUniversalTime treats it as local. Values read back
+                // The column keeps only the day. A Local or Unspecified value keeps its calendar
+                // day and is marked Utc without shifting. Values read back
                 // are marked Utc, so callers always get Utc-kind dates.
                 entity.Property(e => e.ModDate).HasColumnName("mod_date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                     .HasColumnType("date");
                 entity.Property(e => e.RpcMod).HasColumnName("rpc_mod").HasMaxLength(6);
