@@ -188,15 +188,14 @@ public class OhsEquipment
                 .HasColumnName("rpc_signoff")
                 .HasMaxLength(6);
 
-            // This column is date-only, and the time of day is dropped after the UTC conversion.
-            // Local midnight in a zone east of UTC converts to the previous day's UTC time, so the
-            // stored date is one day earlier. To avoid the shift, pass the date with Kind Utc.
+            // This column is date-only, and the time of day is dropped. Local and Unspecified
+            // values keep their own calendar date and are marked Utc without conversion.
             // Values read back are UTC midnight.
             entity.Property(e => e.SignoffDate)
                 .HasColumnName("signoff_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             entity.Property(e => e.RpcCreator)
