@@ -399,14 +399,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("links")
                     .HasColumnType("numeric(3,0)");
                 // Unlike the other dates this column is a plain date, so any time of day is
-                // dropped once the value is converted to UTC. For example, a local midnight in a
-                // zone ahead of UTC becomes the previous UTC day, and that earlier day is what
-                // gets stored.
+                // dropped. A Local or Unspecified value keeps its own calendar day and is not
+                // shifted to UTC first, so a local midnight is stored as that same day.
                 entity.Property(e => e.RequiredDate)
                     .HasColumnName("required_date")
                     .HasConversion<DateTime?>(
                         v => v.HasValue
-                            ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                            ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc))
                             : (DateTime?)null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                     .HasColumnType("date");
