@@ -700,15 +700,14 @@ public class OpenDocumentTemplate
                 .HasColumnName("links")
                 .HasColumnType("numeric(3,0)");
 
-            // The column type is "date", so the time of day is dropped after the conversion to
-            // UTC. A local midnight at UTC+10 becomes 14:00 on the previous day in UTC, and that
-            // earlier day is what gets stored. Pass Utc-kind values at midnight to keep the
-            // intended day. Values read back are midnight marked as Utc.
+            // The column type is "date", so the time of day is dropped. A value that is not
+            // Utc-kind keeps its own calendar day, with no conversion to UTC, and a Utc-kind value
+            // keeps its UTC day. Values read back are midnight marked as Utc.
             entity.Property(e => e.RequiredDate)
                 .HasColumnName("required_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             entity.Property(e => e.RepliedNo)
