@@ -201,12 +201,11 @@ public class Order
       entity.Property(e => e.OrgId).HasColumnName("org").HasMaxLength(6);
 
       // Only the date part is stored, so the time of day is dropped on save. A local value is
-      // first shifted to UTC, which can move it to the previous or next day; for example, 00:30
-      // local at UTC+2 becomes 22:30 the day before and is stored as that earlier date. Values
-      // read back are marked UTC with midnight as the time.
+      // marked UTC without shifting, so its calendar date is kept as given. Values read back are
+      // marked UTC with midnight as the time.
       entity.Property(e => e.OrderDate).HasColumnName("ord_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       // Two decimal places are kept; a decimal with more places is rounded by the database on
       // save, so a value read back may differ from the one written.
@@ -216,7 +215,7 @@ public class Order
       entity.Property(e => e.Accrual).HasColumnName("accrual").HasColumnType("numeric(15,2)");
       entity.Property(e => e.AccrualDate).HasColumnName("acc_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.AmendedCommitment).HasColumnName("amd_commit").HasColumnType("numeric(20,2)");
       entity.Property(e => e.ApApproved).HasColumnName("ap_approved").HasColumnType("numeric(20,2)");
@@ -249,7 +248,7 @@ public class Order
       entity.Property(e => e.WorkMethod).HasColumnName("work_method").HasMaxLength(1);
       entity.Property(e => e.WmsDate).HasColumnName("wms_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.ClaimFlag).HasColumnName("claim_fl").HasMaxLength(1);
       entity.Property(e => e.SerialXref).HasColumnName("serial_xref").HasMaxLength(10);
@@ -259,24 +258,24 @@ public class Order
       entity.Property(e => e.PreviousClaimed).HasColumnName("previous_claimed").HasColumnType("numeric(20,0)");
       entity.Property(e => e.PreviousClaimDate).HasColumnName("prev_claim_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.WorksheetValue).HasColumnName("worksheet_value").HasColumnType("numeric(20,2)");
       entity.Property(e => e.WorksheetOutstanding).HasColumnName("worksheet_outstanding")
         .HasColumnType("numeric(20,2)");
       entity.Property(e => e.WorksheetExpectedDate).HasColumnName("worksheet_expected_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.NfolioNote211).HasColumnName("nfolio_note_211").HasMaxLength(9);
       entity.Property(e => e.Note211t).HasColumnName("note_211_t").HasMaxLength(40);
       entity.Property(e => e.ProjectedStartDate).HasColumnName("projected_start_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.ProjectedFinishDate).HasColumnName("projected_finish_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.OrgsReference).HasColumnName("orgs_reference").HasMaxLength(13);
       entity.Property(e => e.Package).HasColumnName("package").HasMaxLength(1);
@@ -293,7 +292,7 @@ public class Order
       entity.Property(e => e.FxFutureVariance).HasColumnName("fx_future_variance").HasColumnType("numeric(20,3)");
       entity.Property(e => e.FxRecalculationDate).HasColumnName("fx_recalc_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.FcReviewFlag).HasColumnName("fc_review_fl").HasMaxLength(1);
       entity.Property(e => e.TermsFormula).HasColumnName("terms_formula").HasMaxLength(4);
@@ -310,7 +309,7 @@ public class Order
       entity.Property(e => e.WorksheetDeposit).HasColumnName("worksheet_deposit").HasColumnType("numeric(20,2)");
       entity.Property(e => e.WorksheetClaimDate).HasColumnName("worksheet_claim_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       // Both process numbers are capped at 999 like ClaimNo.
       entity.Property(e => e.ClaimProcessNo).HasColumnName("claim_process_no").HasColumnType("numeric(3,0)");
@@ -318,16 +317,16 @@ public class Order
       entity.Property(e => e.PreviousArForecast).HasColumnName("prev_ar_fcst").HasColumnType("numeric(20,2)");
       entity.Property(e => e.PreviousArDate).HasColumnName("prev_ar_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.PreviousArRpc).HasColumnName("prev_ar_rpc").HasMaxLength(6);
       entity.Property(e => e.AmendedStartDate).HasColumnName("amended_start_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.AmendedFinishDate).HasColumnName("amended_finish_date").HasColumnType("date")
         .HasConversion(
-          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : v,
+          v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : v,
           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v);
       entity.Property(e => e.ApUnapproved).HasColumnName("ap_unapproved").HasColumnType("numeric(20,2)");
 
