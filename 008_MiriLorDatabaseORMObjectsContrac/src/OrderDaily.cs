@@ -55,7 +55,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("activity_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                        v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                         v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
                 entity.Property(e => e.ProjectCode)
                     .HasColumnName("proj")
