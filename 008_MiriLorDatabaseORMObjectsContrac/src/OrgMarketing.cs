@@ -304,7 +304,7 @@ public class OrgMarketing
                 .HasColumnName("followup_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // Foreign key relationship to Organisation
