@@ -276,15 +276,14 @@ public class OrgSupplier
                   .HasColumnName("rpc_email")
                   .HasMaxLength(6);
 
-            // Writes convert a non-UTC value with ToUniversalTime, which treats Unspecified as
-            // local time, so a date entered as local midnight east of UTC can be stored as the
-            // previous day. Reads stamp the result as UTC without shifting it, so a stored date
-            // comes back as midnight UTC. The same converter is repeated on every date column
+            // Writes stamp a non-UTC value as UTC without shifting it, so the calendar date entered
+            // is the date stored. Reads stamp the result as UTC without shifting it, so a stored
+            // date comes back as midnight UTC. The same converter is repeated on every date column
             // below, and all of them must change together.
             entity.Property(e => e.ContractEndDate)
                 .HasColumnName("contract_end_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -325,14 +324,14 @@ public class OrgSupplier
             entity.Property(e => e.RctiDate)
                 .HasColumnName("rcti_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
             entity.Property(e => e.LastRemittanceDate)
                 .HasColumnName("last_rem_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -343,7 +342,7 @@ public class OrgSupplier
             entity.Property(e => e.RemittanceCert2Date)
                 .HasColumnName("rem_cert2_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -369,7 +368,7 @@ public class OrgSupplier
             entity.Property(e => e.CheckaExpiryDate)
                 .HasColumnName("checka_expiry_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -392,7 +391,7 @@ public class OrgSupplier
             entity.Property(e => e.CheckbExpiryDate)
                 .HasColumnName("checkb_expiry_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -415,7 +414,7 @@ public class OrgSupplier
             entity.Property(e => e.CheckcExpiryDate)
                 .HasColumnName("checkc_expiry_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -436,7 +435,7 @@ public class OrgSupplier
             entity.Property(e => e.CheckdExpiryDate)
                 .HasColumnName("checkd_expiry_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -451,7 +450,7 @@ public class OrgSupplier
             entity.Property(e => e.CheckeExpiryDate)
                 .HasColumnName("checke_expiry_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
@@ -466,7 +465,7 @@ public class OrgSupplier
             entity.Property(e => e.InsuranceOffDate)
                 .HasColumnName("ins_off_date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null)
                 .HasColumnType("date");
 
