@@ -172,21 +172,20 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasColumnName("country")
                     .HasMaxLength(20);
 
-                // A Local or Unspecified value is shifted to UTC by ToUniversalTime before it is
-                // written, and an Unspecified value counts as local time. A value that is already
-                // UTC is written unchanged.
+                // The calendar date of a value is written as it stands, whatever its Kind, with no
+                // time zone shift, and the time of day is dropped.
                 entity.Property(e => e.BirthDate)
                     .HasColumnName("birth_date")
                     .HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                        v => v.HasValue ? DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.PayDate)
                     .HasColumnName("pay_date")
                     .HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                        v => v.HasValue ? DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 // The amounts are stored as text of at most 8 characters, not as numbers. Any
