@@ -231,21 +231,18 @@ public class PayGterm
             // Up to 4 characters. This is a string, so leading zeros are kept.
             entity.Property(e => e.Postcode).HasColumnName("postcode").HasMaxLength(4);
             entity.Property(e => e.Country).HasColumnName("country").HasMaxLength(20);
-            // Npgsql writes only the date part of this value. Local and Unspecified kinds are
-            // converted to UTC first, and ToUniversalTime treats Unspecified as local. That can
-            // move the stored day: 2000-03-15 00:00 local at UTC+10 becomes 2000-03-14 14:00 UTC,
-            // so 2000-03-14 is written. On read, the value only gets its kind set to Utc and is
-            // not shifted back.
+            // Npgsql writes only the date part of this value. The kind is set to Utc without
+            // shifting the clock time, so the calendar day given by the caller is the one
+            // written. On read, the value only gets its kind set to Utc and is not shifted.
             entity.Property(e => e.BirthDate).HasColumnName("birth_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
-            // Same conversion as BirthDate, so the same possible one-day shift applies. A local
-            // midnight pay date east of UTC is stored as the previous day.
+            // Same conversion as BirthDate, so the calendar day given is the one stored.
             entity.Property(e => e.PayDate).HasColumnName("pay_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
             // The money columns are mapped as numeric(20,2) in every place, not as the PostgreSQL
