@@ -100,30 +100,28 @@ public class PayRpcDd
                 .HasColumnName("max_value")
                 .HasColumnType("numeric(20,2)");
 
-            // Npgsql rejects non-UTC DateTime values in some column mappings, so writes convert
-            // Local or Unspecified kinds with ToUniversalTime. An Unspecified value is treated as
-            // local time. Reads mark the value UTC without shifting it. Because the column is
-            // date, the time is dropped: a local midnight east of UTC becomes the previous day
-            // after conversion, so 2024-03-01 00:00 at UTC+2 is stored as 2024-02-29.
+            // Npgsql rejects non-UTC DateTime values in some column mappings, so writes mark Local
+            // or Unspecified kinds as UTC without shifting them, keeping the calendar date. Reads
+            // mark the value UTC without shifting it. Because the column is date, the time is
+            // dropped.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
                         : null);
 
-            // Same conversion as StartDate, with the same day shift for local times ahead of UTC;
-            // keep both in step.
+            // Same conversion as StartDate; keep both in step.
             entity.Property(e => e.EndDate)
                 .HasColumnName("end_date")
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
