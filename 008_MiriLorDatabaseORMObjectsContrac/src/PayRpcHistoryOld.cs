@@ -351,13 +351,12 @@ public class PayRpcHistoryOld
                   .IsRequired();
 
             // Each date column uses the same two-way conversion. On write, a Utc value is kept as
-            // is. A Local or Unspecified value goes through ToUniversalTime, which treats
-            // Unspecified as local time. The column type is date, so only the UTC calendar day is
-            // kept. For example, local midnight on the 5th at UTC+10 becomes 14:00 UTC on the 4th,
-            // and the 4th is stored. On read, the stored midnight is labelled Utc by SpecifyKind
-            // without shifting, so values always come back with Kind Utc. Null passes through
-            // unchanged both ways.
-            entity.Property(e => e.BirthDate).HasColumnName("birth_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            // is. A Local or Unspecified value is labelled Utc by SpecifyKind without shifting, so
+            // its own calendar day is kept. The column type is date, so only the calendar day is
+            // kept. For example, local midnight on the 5th at UTC+10 is stored as the 5th. On read,
+            // the stored midnight is labelled Utc by SpecifyKind without shifting, so values always
+            // come back with Kind Utc. Null passes through unchanged both ways.
+            entity.Property(e => e.BirthDate).HasColumnName("birth_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // HasMaxLength sets the varchar length EF expects. Longer strings fail at the database
             // on save rather than being cut short.
             entity.Property(e => e.Sex).HasColumnName("sex").HasMaxLength(1);
@@ -369,8 +368,8 @@ public class PayRpcHistoryOld
             entity.Property(e => e.Country).HasColumnName("country").HasMaxLength(20);
             entity.Property(e => e.Country222).HasColumnName("country_222").HasMaxLength(3);
             entity.Property(e => e.IdCard).HasColumnName("id_card").HasMaxLength(16);
-            entity.Property(e => e.StartDate).HasColumnName("start_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
-            entity.Property(e => e.TerminationDate).HasColumnName("term_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            entity.Property(e => e.StartDate).HasColumnName("start_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            entity.Property(e => e.TerminationDate).HasColumnName("term_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.Termination519).HasColumnName("term_519").HasMaxLength(1);
             entity.Property(e => e.TaxFile).HasColumnName("tax_file").HasMaxLength(16);
             entity.Property(e => e.TaxPaySequence).HasColumnName("tax_payseq").HasMaxLength(4);
@@ -390,7 +389,7 @@ public class PayRpcHistoryOld
             entity.Property(e => e.NormalPayPeriod503).HasColumnName("normal_pay_period_503").HasMaxLength(2);
             // numeric(6,1) holds up to 99999.9. A second decimal place is rounded by the database.
             entity.Property(e => e.NormalHoursPeriod).HasColumnName("normal_hrs_period").HasColumnType("numeric(6,1)");
-            entity.Property(e => e.PaidToDate).HasColumnName("paid_to_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            entity.Property(e => e.PaidToDate).HasColumnName("paid_to_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // numeric(6,0) holds whole pay-run numbers up to 999999.
             entity.Property(e => e.LastPayRun).HasColumnName("last_payrun").HasColumnType("numeric(6,0)");
             // numeric(20,2) is used for money and hourly averages. Values are rounded to cents by
@@ -442,9 +441,9 @@ public class PayRpcHistoryOld
             entity.Property(e => e.Children).HasColumnName("children").HasColumnType("numeric(2,0)");
             entity.Property(e => e.TaxOffsetAmount).HasColumnName("tax_offset_amount").HasColumnType("numeric(20,2)");
             // Both declaration dates use the same UTC conversion as BirthDate, so a local value
-            // may be stored as the previous or following day depending on the offset.
-            entity.Property(e => e.DeclarationDate).HasColumnName("declar_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
-            entity.Property(e => e.MedicareDeclarationDate).HasColumnName("medi_declar_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            // is stored as its own calendar day whatever the offset.
+            entity.Property(e => e.DeclarationDate).HasColumnName("declar_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            entity.Property(e => e.MedicareDeclarationDate).HasColumnName("medi_declar_date").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.TaxAverageFlag).HasColumnName("tax_ave_fl").HasMaxLength(1);
             entity.Property(e => e.LastPayrollProject).HasColumnName("last_payroll_proj").HasMaxLength(7);
             entity.Property(e => e.NfolioNote230).HasColumnName("nfolio_note_230").HasMaxLength(9);
@@ -461,7 +460,7 @@ public class PayRpcHistoryOld
             entity.Property(e => e.TfnDeclarationId).HasColumnName("tfn_declar_id").HasColumnType("numeric(20,0)");
             entity.Property(e => e.MedicareDeclarationId).HasColumnName("medi_declar_id").HasColumnType("numeric(20,0)");
             // Like the other dates, PayrollStart is read back as midnight UTC of the stored day.
-            entity.Property(e => e.PayrollStart).HasColumnName("payroll_start").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            entity.Property(e => e.PayrollStart).HasColumnName("payroll_start").HasColumnType("date").HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.BackpackerFlag).HasColumnName("backpacker_fl").HasMaxLength(1);
             entity.Property(e => e.PayRegion221).HasColumnName("pay_region_221").HasMaxLength(2);
             entity.Property(e => e.TfnOnboardSignedFlag).HasColumnName("tfn_onboard_signed_fl").HasMaxLength(1);
