@@ -229,17 +229,16 @@ public class PayRpcMaster
                 .HasColumnName("start_id")
                 .HasColumnType("numeric(2,0)");
 
-            // Writes convert any non-UTC value with ToUniversalTime, so Local and Unspecified
-            // values are both treated as local time before the date column drops the time part.
-            // For example, local midnight on 1 March at UTC+10 becomes 28 February 14:00 UTC and
-            // is stored as 28 February. Reads only tag the stored value as UTC without shifting
-            // it, so a UTC midnight value round-trips unchanged. Null passes through as null in
-            // both directions.
+            // Writes keep the calendar date of any non-UTC value and tag it as UTC, so Local and
+            // Unspecified values are stored as the day they show once the date column drops the
+            // time part. For example, local midnight on 1 March at UTC+10 is stored as 1 March.
+            // Reads only tag the stored value as UTC without shifting it, so a UTC midnight value
+            // round-trips unchanged. Null passes through as null in both directions.
             entity.Property(e => e.BirthDate)
                 .HasColumnName("birth_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             // The string columns with HasMaxLength map to bounded varchar columns. Longer values
@@ -280,22 +279,22 @@ public class PayRpcMaster
                 .HasColumnName("id_card")
                 .HasMaxLength(16);
 
-            // Same UTC conversion as BirthDate. A local date written east of UTC can be stored as
-            // the previous day.
+            // Same UTC conversion as BirthDate. A local date written east of UTC keeps its
+            // calendar day.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             // Same UTC conversion as BirthDate. Keep it identical to StartDate so both ends of
-            // employment shift the same way.
+            // employment are stored the same way.
             entity.Property(e => e.TerminationDate)
                 .HasColumnName("term_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             entity.Property(e => e.Termination519)
@@ -349,7 +348,7 @@ public class PayRpcMaster
                 .HasColumnName("payroll_start")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             // Same UTC conversion as BirthDate. Comparisons against PayrollStart stay consistent
@@ -358,7 +357,7 @@ public class PayRpcMaster
                 .HasColumnName("paid_to_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             // numeric(6,0) stores whole numbers up to 999999. A fractional decimal is rounded on
