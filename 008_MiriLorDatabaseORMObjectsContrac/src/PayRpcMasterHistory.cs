@@ -413,15 +413,14 @@ public class PayRpcMasterHistory
                 .HasColumnType("numeric(2,0)")
                 .IsRequired();
 
-            // Dates written with a Kind other than UTC are shifted by the machine's local offset
-            // before being stored, so an Unspecified or Local value just after midnight can land
-            // on the previous day in a date column. Values read back are stamped as UTC without
-            // any shift, so the stored calendar day is what the caller sees.
+            // Dates are written with their Kind stamped as UTC and no offset shift, so the calendar
+            // day the caller gives is the day stored in a date column. Values read back are stamped
+            // as UTC without any shift, so the stored calendar day is what the caller sees.
             entity.Property(e => e.BirthDate)
                 .HasColumnName("birth_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -461,14 +460,14 @@ public class PayRpcMasterHistory
                 .HasColumnName("id_card")
                 .HasMaxLength(16);
 
-            // Same conversion as the birth date. A Local or Unspecified value is moved to UTC
-            // first, which can change the calendar day that gets stored; UTC values pass through
-            // unchanged, and null stays null.
+            // Same conversion as the birth date. A Local or Unspecified value is stamped as UTC
+            // without shifting, so the calendar day is kept; UTC values pass through unchanged, and
+            // null stays null.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -479,7 +478,7 @@ public class PayRpcMasterHistory
                 .HasColumnName("term_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -532,13 +531,13 @@ public class PayRpcMasterHistory
                 .HasColumnName("normal_hrs_period")
                 .HasColumnType("numeric(6,1)");
 
-            // Payroll start follows the same UTC conversion. Callers who set only a date component
-            // should use DateTimeKind.Utc so that no offset is applied on write.
+            // Payroll start follows the same UTC conversion. No offset is applied on write,
+            // whatever the Kind of the value.
             entity.Property(e => e.PayrollStart)
                 .HasColumnName("payroll_start")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -548,7 +547,7 @@ public class PayRpcMasterHistory
                 .HasColumnName("paid_to_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
