@@ -305,18 +305,15 @@ public class PayRpcOld
                 .HasMaxLength(6)
                 .IsRequired();
 
-            // Every date column uses this same converter pair. On write, a value whose Kind is
-            // Local or Unspecified is shifted by ToUniversalTime as if it were machine-local time.
-            // On read, the stored value is only relabelled as UTC and not shifted back. Because
-            // the column type is date, the time of day is dropped after the shift. At UTC+10, a
-            // local midnight becomes 14:00 UTC on the previous day, so the record is stored one
-            // day early. Callers should pass values already marked UTC if the calendar day must
-            // survive.
+            // Every date column uses this same converter pair. On write, a value of any Kind is
+            // only relabelled as UTC and not shifted. On read, the stored value is likewise only
+            // relabelled as UTC. Because the column type is date, the time of day is dropped, so
+            // the calendar day of the value passed in is the one stored.
             entity.Property(e => e.BirthDate)
                 .HasColumnName("birth_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // Columns with length 1 hold a single-character code or flag. When the schema is
@@ -363,14 +360,14 @@ public class PayRpcOld
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.TerminationDate)
                 .HasColumnName("term_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.Termination519)
@@ -451,7 +448,7 @@ public class PayRpcOld
                 .HasColumnName("paid_to_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // numeric(6,0) keeps whole numbers up to 999999. A fractional value is rounded on
@@ -634,14 +631,14 @@ public class PayRpcOld
                 .HasColumnName("declar_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.MedicareDeclarationDate)
                 .HasColumnName("medi_declar_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.TaxAverageFlag)
@@ -704,7 +701,7 @@ public class PayRpcOld
                 .HasColumnName("payroll_start")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.BackpackerFlag)
