@@ -249,17 +249,16 @@ public class PayRun
             _ = entity.Property(e => e.Status501)
                 .HasColumnName("status_501")
                 .HasMaxLength(1);
-            // Values with Kind Local or Unspecified go through ToUniversalTime before being
-            // written, so they are shifted by the host machine's offset before the date column
-            // drops the time. For example, midnight at UTC+10 becomes 14:00 on the previous day in
-            // UTC, and the previous day is what gets stored. Callers should pass UTC-kind values,
-            // which are written as they are. On read, SpecifyKind only tags the value as UTC and
-            // does not shift it, so a stored date comes back as midnight UTC on that same day.
+            // Values with Kind Local or Unspecified are tagged as UTC without any shift before
+            // being written, so the calendar date the caller set is the one the date column keeps.
+            // UTC-kind values are written as they are. On read, SpecifyKind only tags the value as
+            // UTC and does not shift it, so a stored date comes back as midnight UTC on that same
+            // day.
             _ = entity.Property(e => e.RunDate)
                 .HasColumnName("run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             // All the flag columns hold at most one character. The code does not restrict which
             // characters are used, and null is allowed, so readers must treat null as distinct
@@ -272,20 +271,20 @@ public class PayRun
                 .HasColumnType("numeric(6,0)");
             // This is the nullable form of the RunDate conversion. Null is written and read back
             // as null without conversion. A non-null value follows the same rule: a Local or
-            // Unspecified value is shifted to UTC before the time is dropped, and a read value is
-            // tagged UTC without any shift. Every nullable date column below repeats this pair, so
-            // a change to the date rule has to be made in each of them and in RunDate.
+            // Unspecified value is tagged UTC without a shift before the time is dropped, and a read
+            // value is tagged UTC without any shift. Every nullable date column below repeats this
+            // pair, so a change to the date rule has to be made in each of them and in RunDate.
             _ = entity.Property(e => e.WeeklyPriorRunDate)
                 .HasColumnName("weekly_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.WeeklyPaidtoDate)
                 .HasColumnName("weekly_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.FortnightFlag)
                 .HasColumnName("fort_fl")
@@ -297,13 +296,13 @@ public class PayRun
                 .HasColumnName("fort_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.FortPaidtoDate)
                 .HasColumnName("fort_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.MonthlyFlag)
                 .HasColumnName("monthly_fl")
@@ -315,13 +314,13 @@ public class PayRun
                 .HasColumnName("monthly_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.MonthlyPaidtoDate)
                 .HasColumnName("monthly_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.BiMonthlyFlag)
                 .HasColumnName("bimonthly_fl")
@@ -333,13 +332,13 @@ public class PayRun
                 .HasColumnName("bimonthly_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.BimonthlyPaidtoDate)
                 .HasColumnName("bimonthly_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.CasualFl)
                 .HasColumnName("casual_fl")
@@ -351,13 +350,13 @@ public class PayRun
                 .HasColumnName("casual_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.CasualPaidtoDate)
                 .HasColumnName("casual_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.PaypacketRequiredFl)
                 .HasColumnName("paypacket_required_fl")
@@ -478,7 +477,7 @@ public class PayRun
                 .HasColumnName("super_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.MmFl)
                 .HasColumnName("mm_fl")
@@ -490,25 +489,24 @@ public class PayRun
                 .HasColumnName("mm_prior_run_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.MmPaidtoDate)
                 .HasColumnName("mm_paidto_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             _ = entity.Property(e => e.StpSbrMasterId)
                 .HasColumnName("stp_sbr_master_id")
                 .HasColumnType("numeric(6,0)");
-            // The STP report date goes through the same UTC rule as the other dates. A local time
-            // near midnight can therefore be stored against the day before, so STP stamps should
-            // be set with UTC-kind values.
+            // The STP report date goes through the same UTC rule as the other dates, so the
+            // calendar date of the value that was set is the one stored.
             _ = entity.Property(e => e.StpReportDate)
                 .HasColumnName("stp_report_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // The STP stage marker is a single character.
             _ = entity.Property(e => e.StpStage)
