@@ -221,14 +221,14 @@ public class PayRunRpc
                 .HasColumnName("duration")
                 .HasColumnType("numeric(10,0)");
 
-            // A date column keeps no time of day. Because a local value is shifted to UTC before
-            // it is stored, a local midnight ahead of UTC can be saved as the previous day. For
-            // example, 1 March 00:00 at UTC+10 is stored as 28 February.
+            // A date column keeps no time of day. A local or unspecified value keeps its calendar
+            // day and is only marked as UTC before it is stored. For example, 1 March 00:00 at
+            // UTC+10 is stored as 1 March.
             entity.Property(e => e.PaidToDate)
                 .HasColumnName("paid_to_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // The three single-character flag columns only enforce length. The values they may
@@ -245,13 +245,13 @@ public class PayRunRpc
                 .HasColumnName("cheque_fl")
                 .HasMaxLength(1);
 
-            // The same day-shift rule as PaidToDate applies. Pass start dates as UTC midnight so
-            // the stored day matches the intended one.
+            // The same calendar-day rule as PaidToDate applies, so a local or unspecified start
+            // date keeps its day when stored.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.ScheduleCalendar451)
