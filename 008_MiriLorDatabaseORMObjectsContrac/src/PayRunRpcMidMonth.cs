@@ -108,14 +108,14 @@ public class PayRunRpcMidMonth
                 .HasColumnName("reversed_payrun")
                 .HasColumnType("numeric(6,0)");
 
-            // The date column keeps no time or offset. Local values are converted to UTC before
-            // saving, which can shift the stored day when the local time is near midnight; values
-            // read back are marked UTC without any shift.
+            // The date column keeps no time or offset. Local and unspecified values are marked UTC
+            // without any shift before saving, so the stored day is kept; values read back are
+            // marked UTC without any shift.
             entity.Property(e => e.RemitDate)
                 .HasColumnName("remit_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             entity.Property(e => e.FfolioAccpay)
