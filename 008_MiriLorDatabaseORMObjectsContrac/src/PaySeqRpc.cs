@@ -271,7 +271,7 @@ public class PaySeqRpc
                 .HasColumnName("l_balance_from_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
 
             // Leave figures keep one decimal place, so 2.25 days is rounded by the database.
@@ -343,13 +343,13 @@ public class PaySeqRpc
                 .HasColumnName("d_message_fl")
                 .HasMaxLength(1);
 
-            // Same UTC handling as the other date columns: converted on write when not already UTC
-            // and tagged UTC on read.
+            // Same UTC handling as the other date columns: tagged UTC on write without shifting the
+            // calendar date when not already UTC, and tagged UTC on read.
             entity.Property(e => e.DurationStartDate)
                 .HasColumnName("d_start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
         });
     }
