@@ -179,13 +179,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 .HasColumnName("chqno")
                 .HasMaxLength(8);
 
-            // Local or unspecified values are shifted to UTC before saving, so a local midnight at
-            // UTC+10 is sent as 14:00 UTC on the previous day and that earlier date is what this
-            // date column keeps.
+            // The calendar date of the value is kept as given, whatever its kind, so a local
+            // midnight at UTC+10 is stored as that same date in this date column.
             entity.Property(e => e.ApplytoDate)
                 .HasColumnName("applyto_date")
                 .HasColumnType("date")
-                .HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                .HasConversion<DateTime?>(v => v.HasValue ? DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // Same numeric(6,0) limit as Payrun applies to MasterId.
             entity.Property(e => e.MasterId)
@@ -219,11 +218,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 .HasMaxLength(18);
 
             // Same conversion as ApplytoDate; a run date given as local midnight east of UTC is
-            // stored one day earlier.
+            // stored as that same date.
             entity.Property(e => e.RunDate)
                 .HasColumnName("run_date")
                 .HasColumnType("date")
-                .HasConversion<DateTime?>(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                .HasConversion<DateTime?>(v => v.HasValue ? DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
         });
         }
     }
