@@ -37,14 +37,14 @@ public class PayTaxMain
                 e.Cutoff
             });
 
-            // A Local or Unspecified DateTime is shifted to UTC before saving. Because the column
-            // is a date, that shift can move the stored day when the local offset is ahead of UTC.
-            // Values read back are marked UTC.
+            // A Local or Unspecified DateTime is marked UTC before saving without shifting its
+            // value, so the stored day is the calendar day that was given. Values read back are
+            // marked UTC.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             entity.Property(e => e.Scale)
                 .HasColumnName("scale")
