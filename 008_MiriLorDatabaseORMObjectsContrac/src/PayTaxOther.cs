@@ -39,13 +39,13 @@ public class PayTaxOther
                 e.Ctl
             });
 
-            // The same UTC conversion as paytaxmain applies: non-UTC values are shifted before the
-            // date is stored, and values read back are marked UTC.
+            // Non-UTC values keep their calendar date and are marked UTC before the date is
+            // stored, and values read back are marked UTC.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             entity.Property(e => e.Scale)
                 .HasColumnName("scale")
