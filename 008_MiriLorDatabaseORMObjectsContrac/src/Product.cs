@@ -216,14 +216,14 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                     .HasMaxLength(1);
 
                 // product_date is a date column, so only the calendar day is stored. A Local or
-                // Unspecified value is shifted to UTC before writing, which can move the day:
-                // 00:30 local at UTC+2 becomes 22:30 UTC on the previous day. Values read back
-                // carry Utc kind so that the write side never shifts them a second time.
+                // Unspecified value keeps its own calendar day and is marked as UTC before
+                // writing. Values read back carry Utc kind so that the write side passes them
+                // through unchanged.
                 entity.Property(e => e.ProductDate)
                     .HasColumnName("product_date")
                     .HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 entity.Property(e => e.CompositeProductFlag)
