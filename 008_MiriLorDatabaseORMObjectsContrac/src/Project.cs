@@ -225,16 +225,16 @@ public class Project
             entity.Property(e => e.OrgId).HasColumnName("org").HasMaxLength(6);
             entity.Property(e => e.Contract240).HasColumnName("contract_240").HasMaxLength(2);
             // Dates are stored in a PostgreSQL date column, so the time of day is dropped on
-            // write. The value is first turned into UTC, then marked Unspecified, because Npgsql
-            // rejects a UTC-kind DateTime for a column that is not timestamptz. A local 2024-03-05
-            // 09:00 at UTC+10 becomes 2024-03-04 23:00 UTC and is stored as 2024-03-04, so the
-            // calendar day can shift for zones ahead of UTC.
+            // write. The value keeps its own calendar date and is marked Unspecified, because
+            // Npgsql rejects a UTC-kind DateTime for a column that is not timestamptz. A local
+            // 2024-03-05 09:00 at UTC+10 is stored as 2024-03-05, so the calendar day does not
+            // shift in any time zone.
             entity.Property(e => e.FirstTransactionDate).HasColumnName("f_t_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // The same write and read conversion as the first transaction date. Every date column
             // in this entity repeats this pair, so a change to one should be made to all of them.
             entity.Property(e => e.LastTransactionDate).HasColumnName("l_t_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // numeric(20,2) keeps two decimal places. A value such as 1234.567 is rounded by the
             // database to 1234.57 on save, so a value read back can differ from the one sent.
             entity.Property(e => e.ContractValue).HasColumnName("contract_value").HasColumnType("numeric(20,2)");
@@ -262,17 +262,17 @@ public class Project
             entity.Property(e => e.NoWidgets).HasColumnName("no_widgets").HasMaxLength(6);
             entity.Property(e => e.CashflowOrgId).HasColumnName("cashf_org").HasMaxLength(5);
             entity.Property(e => e.OriginalStartDate).HasColumnName("orig_start_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.OriginalFinishDate).HasColumnName("orig_finish_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.AchievedPracticalCompletionDate).HasColumnName("ach_pract_comp_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.ForecastPracticalCompletionDate).HasColumnName("for_pract_comp_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.ForecastOffsiteDate).HasColumnName("for_offsite_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.ForecastPaperFinishDate).HasColumnName("for_paper_finish_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.NfolioNote201).HasColumnName("nfolio_note_201").HasMaxLength(9);
             entity.Property(e => e.Note201T).HasColumnName("note_201_t").HasMaxLength(40);
             entity.Property(e => e.Signed).HasColumnName("signed").HasMaxLength(1);
@@ -303,9 +303,9 @@ public class Project
             entity.Property(e => e.ComplementaryProject).HasColumnName("complement_proj").HasMaxLength(7);
             entity.Property(e => e.ComplementaryProjectType).HasColumnName("comp_proj_type").HasMaxLength(1);
             entity.Property(e => e.AccountingFinishDate).HasColumnName("accounting_finish_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.CompletionDate).HasColumnName("completion_date").HasColumnType("date").HasConversion<DateTime?>(
-            v => v.HasValue ? DateTime.SpecifyKind(v.Value.ToUniversalTime(), DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+            v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Unspecified) : null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // The database supplies 'N' only when EF omits the column on insert. EF omits it only
             // when the property holds its CLR default of null. An explicit value, including an
             // empty string, is sent as given and the default is not used.
