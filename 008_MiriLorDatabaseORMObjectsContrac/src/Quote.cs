@@ -98,7 +98,7 @@ public class Quote
             entity.Property(e => e.Subitem).HasColumnName("subitem").HasMaxLength(2);
             entity.Property(e => e.AllocationCode).HasColumnName("alloc").HasMaxLength(4).IsRequired();
 
-            entity.Property(e => e.Package).HasColumnName("package").HasMaxLength(1).IsRequired();
+            entity.Property(e => e.Package).HasColumnName("package").HasMaxLength(1);
             entity.Property(e => e.Stage).HasColumnName("stage").HasMaxLength(4);
             // numeric(9,0) holds whole numbers of up to nine digits. A fraction is rounded by
             // PostgreSQL when stored.
