@@ -101,13 +101,12 @@ public class Reimbursement
                 .HasColumnName("status_330")
                 .HasMaxLength(1);
 
-            // Stored as a date with no time part. Non-UTC values are converted to UTC before
-            // saving, so a local time just after midnight east of UTC is stored under the previous
-            // day; values read back are marked UTC at midnight.
+            // Stored as a date with no time part. Non-UTC values keep their own calendar date and
+            // are marked UTC before saving; values read back are marked UTC at midnight.
             _ = entity.Property(e => e.ReimbursementDate)
                 .HasColumnName("reimb_date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                 .HasColumnType("date");
 
