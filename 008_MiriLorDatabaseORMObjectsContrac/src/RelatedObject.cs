@@ -137,7 +137,7 @@ public class RelatedObject
                   .HasColumnName("create_date")
                   .HasColumnType("date")
                   .HasConversion(
-                      v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                      v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                       v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.ParentProject)
