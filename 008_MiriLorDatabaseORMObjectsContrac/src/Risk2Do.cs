@@ -5,8 +5,8 @@ namespace MiriLor.DatabaseORM.Objects.Contract;
 
 /// <summary>
 /// One row of the project risk and task register, tied to a parent Project through ProjectCode.
-/// Strings carry length limits, decimals carry fixed precision, and every DateTime is stored as UTC
-/// and read back marked Utc.
+/// Strings carry length limits, decimals carry fixed precision, and every DateTime is written with
+/// Utc kind and read back marked Utc.
 /// </summary>
 [Table("risk2do")]
 public class Risk2Do
@@ -56,7 +56,8 @@ public class Risk2Do
     public string? RpcRequester { get; set; }
 
     /// <summary>
-    /// Stored as a calendar date after conversion to UTC, so any time of day is dropped.
+    /// Stored as the calendar date as given, with no conversion to UTC, so any time of day is
+    /// dropped.
     /// </summary>
     [Column("request_date")]
     public DateTime? RequestDate { get; set; }
@@ -228,8 +229,8 @@ public class Risk2Do
     public string? ScheduleCalendar451 { get; set; }
 
     /// <summary>
-    /// The six schedule dates are all date-only columns converted to UTC before the time is
-    /// dropped.
+    /// The six schedule dates are all date-only columns marked as UTC, without shifting, before the
+    /// time is dropped.
     /// </summary>
     [Column("sch_early_start_date")]
     public DateTime? ScheduleEarlyStartDate { get; set; }
@@ -383,15 +384,15 @@ public class Risk2Do
                 .HasColumnName("rpc_requester")
                 .HasMaxLength(6);
 
-            // Every date property uses the same pair of converters. On save, a value whose Kind is
-            // Utc passes through unchanged. Local and Unspecified values go through
-            // ToUniversalTime, which treats Unspecified as local time. On load, SpecifyKind only
-            // relabels the value as Utc and never shifts it. Null passes through as null in both
-            // directions.
+            // RequestDate saves its calendar date relabelled as Utc, without shifting it. Every
+            // other date property uses the same pair of converters. On save, a value whose Kind is
+            // Utc passes through unchanged. Local and Unspecified values are only relabelled as
+            // Utc, without shifting their clock. On load, SpecifyKind only relabels the value as
+            // Utc and never shifts it. Null passes through as null in both directions.
             entity.Property(e => e.RequestDate)
                 .HasColumnName("request_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value.Date, DateTimeKind.Utc) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -407,7 +408,7 @@ public class Risk2Do
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -415,7 +416,7 @@ public class Risk2Do
             entity.Property(e => e.FinishDate)
                 .HasColumnName("finish_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -586,7 +587,7 @@ public class Risk2Do
             entity.Property(e => e.ExtensionTimeDate)
                 .HasColumnName("ex_t_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -604,7 +605,7 @@ public class Risk2Do
             entity.Property(e => e.PercentCompleteDate)
                 .HasColumnName("pcnt_comp_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -620,7 +621,7 @@ public class Risk2Do
             entity.Property(e => e.WorkStandardDate)
                 .HasColumnName("work_std_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -636,7 +637,7 @@ public class Risk2Do
             entity.Property(e => e.FollowOnDate)
                 .HasColumnName("follow_on_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -657,7 +658,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleEarlyStartDate)
                 .HasColumnName("sch_early_start_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -665,7 +666,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleFreeFloatStartDate)
                 .HasColumnName("sch_free_float_start_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -673,7 +674,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleLatestStartDate)
                 .HasColumnName("sch_latest_start_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -681,7 +682,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleEarlyFinishDate)
                 .HasColumnName("sch_early_finish_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -689,7 +690,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleFreeFloatFinishDate)
                 .HasColumnName("sch_free_float_finish_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
@@ -697,7 +698,7 @@ public class Risk2Do
             entity.Property(e => e.ScheduleLatestFinishDate)
                 .HasColumnName("sch_latest_finish_date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 )
                 .HasColumnType("date");
