@@ -113,12 +113,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                  entity.Property(e => e.RpcCreator)
                        .HasColumnName("rpc_creator")
                        .HasMaxLength(6);
-                 // Written as local time and read back with its kind marked as local, so a value
-                 // saved on a server in one zone shifts if read on a server in another zone.
+                 // Written and read back as UTC, so a value keeps the same moment whichever
+                 // zone the server that saves or reads it is running in.
                  entity.Property(e => e.AutoICreateDate)
                        .HasColumnName("auto_i_create_date")
-                       .HasConversion(v => v.HasValue ? v.Value.ToLocalTime() : (DateTimeOffset?)null,
-                                      v => v.HasValue ? DateTime.SpecifyKind(v.Value.DateTime, DateTimeKind.Local) : (DateTime?)null)
+                       .HasConversion(v => v.HasValue ? v.Value.ToUniversalTime() : (DateTimeOffset?)null,
+                                      v => v.HasValue ? v.Value.ToUniversalTime() : (DateTimeOffset?)null)
                        .HasColumnType("timestamp with time zone");
              });
     }
