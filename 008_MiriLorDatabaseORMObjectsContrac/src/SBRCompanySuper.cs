@@ -113,13 +113,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                  entity.Property(e => e.RpcCreator)
                        .HasColumnName("rpc_creator")
                        .HasMaxLength(6);
-                 // Uses the same local time conversion as the payroll table; the stored instant is
-                 // read back as local server time, so readers in other zones see shifted
-                 // wall-clock values.
+                 // The stored instant is written as UTC and read back as local server time, so
+                 // readers in other zones see wall-clock values in the server's offset.
                  entity.Property(e => e.AutoICreateDate)
                        .HasColumnName("auto_i_create_date")
-                       .HasConversion(v => v.HasValue ? v.Value.ToLocalTime() : (DateTimeOffset?)null,
-                                      v => v.HasValue ? DateTime.SpecifyKind(v.Value.DateTime, DateTimeKind.Local) : (DateTime?)null)
+                       .HasConversion(v => v.HasValue ? v.Value.ToUniversalTime() : (DateTimeOffset?)null,
+                                      v => v.HasValue ? v.Value.ToLocalTime() : (DateTimeOffset?)null)
                        .HasColumnType("timestamp with time zone");
                  // Clearing house name and identifier share an 18-character limit, and longer
                  // values fail on save.
