@@ -32,15 +32,15 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // under several companies as far as the key alone is concerned.
                 entity.HasKey(e => new { e.PayDate, e.Company, e.Org, e.FfolioAccpay });
 
-                // Local or unspecified times are converted to UTC before writing, and values read
-                // back are marked UTC. Because the column is a date, a local time near midnight
-                // can shift to the neighbouring day when converted to UTC.
+                // Local or unspecified times are marked UTC before writing without shifting the
+                // clock value, and values read back are marked UTC. Because the column is a date,
+                // the calendar day given by the caller is kept.
                 entity.Property(e => e.PayDate)
                     .HasColumnName("pay_date")
                     .HasColumnType("date")
                     .IsRequired()
                     .HasConversion(
-                        v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                        v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                         v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
                 entity.Property(e => e.Company).HasColumnName("company").HasMaxLength(1).IsRequired();
                 entity.Property(e => e.Org).HasColumnName("org").HasMaxLength(6).IsRequired();
