@@ -73,12 +73,12 @@ public class SiteVisit
     {
         // The key spans project, visit date and who, so one person can log one visit per project
         // per calendar day; a second visit the same day by the same person collides on the key.
-        // The visit date is stored as a PostgreSQL date with no time part. On write a non-UTC
-        // value is first converted to UTC, so a local time near midnight can land on the
-        // neighbouring day: at UTC+2, 01:30 local on 5 March becomes 23:30 UTC on 4 March and is
-        // keyed as 4 March. On read the value is marked UTC, which the Npgsql provider expects for
-        // timestamp-with-time-zone handling. Keep the project code length at 7 so it still matches
-        // the project code used in small jobs.
+        // The visit date is stored as a PostgreSQL date with no time part. On write the calendar
+        // day of the value is kept as given, whatever its kind, so a local time near midnight
+        // stays on its own day: at UTC+2, 01:30 local on 5 March is keyed as 5 March. On read the
+        // value is marked UTC, which the Npgsql provider expects for timestamp-with-time-zone
+        // handling. Keep the project code length at 7 so it still matches the project code used
+        // in small jobs.
         modelBuilder.Entity<SiteVisit>(entity =>
         {
             // Configure table name
@@ -98,7 +98,7 @@ public class SiteVisit
                 .HasColumnName("visit_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => DateTime.SpecifyKind(v.Date, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc))
                 .IsRequired();
 
