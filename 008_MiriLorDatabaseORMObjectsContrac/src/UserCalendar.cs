@@ -33,14 +33,13 @@ public class UserCalendar
             // Both day fields are numeric(6,0), which allows up to 6 digits.
             entity.Property(e => e.DayNumberM).HasColumnName("daynum_m").HasColumnType("numeric(6,0)");
             entity.Property(e => e.DayCount).HasColumnName("daycount").HasColumnType("numeric(6,0)");
-            // The value is converted to UTC before it is cut to a date. A local time near midnight
-            // can therefore be stored as the previous or next calendar day. Values read back are
-            // marked UTC at midnight.
+            // The value keeps its own calendar date; only its kind is marked UTC before it is cut
+            // to a date. Values read back are marked UTC at midnight.
             entity.Property(e => e.DateM)
                 .HasColumnName("date_m")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
             entity.Property(e => e.NonWorking455).HasColumnName("non_working_455").HasMaxLength(2);
         });
