@@ -474,21 +474,21 @@ public class PayTime
 				entity.Property(e => e.ChargeOut).HasColumnName("charge_out").HasColumnType("numeric(20,2)");
 				entity.Property(e => e.InvestmentAmountYtd).HasColumnName("invamt_ytd").HasColumnType("numeric(20,2)");
 				entity.Property(e => e.FfolioAccpay).HasColumnName("ffolio_accpay").HasMaxLength(9);
-				// The column keeps only the calendar day. Converting to local time before the
-				// write means a UTC value is stored as the local date, so 23:30 UTC can land on
-				// the next day east of UTC. Values read back are marked Local and carry midnight.
+				// The column keeps only the calendar day. Values are only marked Local before the
+				// write, without shifting their clock, so the stored day is the day given. Values
+				// read back are marked Local and carry midnight.
 				entity.Property(e => e.ChequeDate).HasColumnName("chqdate").HasColumnType("date")
 					.HasConversion(
-						v => v.HasValue ? v.Value.ToLocalTime() : (DateTime?)null!,
+						v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : (DateTime?)null!,
 						v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
 				entity.Property(e => e.ApproverRpcId).HasColumnName("approver_rpc").HasMaxLength(6);
-				// Values are turned into local time before the write and are marked Local on the
-				// way back, so callers always see local times. A value whose Kind is Unspecified
-				// is treated as UTC by ToLocalTime and is shifted by the machine's offset.
+				// Values are turned into UTC before the write and into local time on the way back,
+				// so callers always see local times. A value whose Kind is Unspecified is treated as
+				// local time by ToUniversalTime.
 				entity.Property(e => e.ApproverDate).HasColumnName("approver_date").HasColumnType("timestamp with time zone")
 					.HasConversion(
-						v => v.HasValue ? v.Value.ToLocalTime() : (DateTime?)null!,
-						v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
+						v => v.HasValue ? v.Value.ToUniversalTime() : (DateTime?)null!,
+						v => v.HasValue ? v.Value.ToLocalTime() : v);
 				entity.Property(e => e.RechargeOrder).HasColumnName("recharge_ord").HasMaxLength(8);
 				entity.Property(e => e.RechargeAmount).HasColumnName("recharge_amt").HasColumnType("numeric(20,2)");
 				entity.Property(e => e.Journal).HasColumnName("journal").HasColumnType("numeric(20,2)");

@@ -98,25 +98,23 @@ public class PhoneCallRegister
 
             entity.Property(e => e.PhcrId).HasColumnName("phcr_id").HasMaxLength(128);
 
-            // On write, the value is converted to local time, and an Unspecified kind is treated
-            // as UTC by ToLocalTime. On read, the stored value is only relabelled as Local without
-            // shifting the clock. A UTC value therefore moves by the machine's offset on save, and
-            // reads depend on that machine's time zone.
+            // On write, the value is converted to UTC, and an Unspecified kind is treated as local
+            // time by ToUniversalTime. On read, the stored instant is converted to local time.
             entity.Property(e => e.StartTime)
                 .HasColumnName("start_time")
                 .HasColumnType("timestamp with time zone")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.ToLocalTime() : null,
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
+                    v => v.HasValue ? v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.ToLocalTime() : v);
 
-            // Uses the same local-time conversion as the start time, so both ends of a call are
-            // compared in the same kind.
+            // Uses the same conversion as the start time, so both ends of a call are compared in
+            // the same kind.
             entity.Property(e => e.StopTime)
                 .HasColumnName("stop_time")
                 .HasColumnType("timestamp with time zone")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.ToLocalTime() : null,
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
+                    v => v.HasValue ? v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.ToLocalTime() : v);
 
             // Direction and the flag columns hold one character each, so longer codes will not
             // fit.
@@ -137,8 +135,8 @@ public class PhoneCallRegister
                 .HasColumnName("followup_time")
                 .HasColumnType("timestamp with time zone")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.ToLocalTime() : null,
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
+                    v => v.HasValue ? v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.ToLocalTime() : v);
 
             entity.Property(e => e.FollowupRpc).HasColumnName("followup_rpc").HasMaxLength(6);
             entity.Property(e => e.VfolioArrecv).HasColumnName("vfolio_arrecv").HasMaxLength(9);
@@ -149,13 +147,13 @@ public class PhoneCallRegister
             // Holds a reference of up to 400 characters, not the audio itself.
             entity.Property(e => e.VoiceFile).HasColumnName("voice_file").HasMaxLength(400);
 
-            // The answer time follows the same local-time conversion as the other timestamps.
+            // The answer time follows the same conversion as the other timestamps.
             entity.Property(e => e.AnswerTime)
                 .HasColumnName("answer_time")
                 .HasColumnType("timestamp with time zone")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.ToLocalTime() : null,
-                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : v);
+                    v => v.HasValue ? v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.ToLocalTime() : v);
 
             entity.Property(e => e.CallerIdName).HasColumnName("caller_id_name").HasMaxLength(40);
             entity.Property(e => e.ProjectCode).HasColumnName("proj").HasMaxLength(7);
