@@ -36,12 +36,12 @@ public class AtoParameter
             entity.HasKey(e => new { e.NatNumber, e.StartDate, e.Scale, e.Control });
 
             entity.Property(e => e.NatNumber).HasColumnName("nat_number").HasMaxLength(6);
-            // Same date handling as the scale rows: UTC on write, kind restored to UTC on read,
-            // time of day lost.
+            // Same date handling as the scale rows: marked UTC on write without shifting, kind
+            // restored to UTC on read, time of day lost.
             entity.Property(e => e.StartDate)
                 .HasColumnName("start_date")
                 .HasConversion<DateTime>(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc))
                 .HasColumnType("date");
             entity.Property(e => e.Scale).HasColumnName("scale").HasMaxLength(3);

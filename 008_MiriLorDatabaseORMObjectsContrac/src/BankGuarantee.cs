@@ -77,14 +77,14 @@ public class BankGuarantee
                 .HasColumnName("bank_381_v1")
                 .HasMaxLength(3);
 
-            // Non-UTC values are converted with ToUniversalTime before saving, so a local time
-            // near midnight can land on a different calendar day in this date column. Values read
-            // back are marked Utc, because the column carries no kind or time.
+            // Non-UTC values are only marked Utc before saving, without shifting the clock, so
+            // this date column stores the calendar day given. Values read back are marked Utc,
+            // because the column carries no kind or time.
             entity.Property(e => e.ExpiryDate)
                 .HasColumnName("expiry_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -98,13 +98,13 @@ public class BankGuarantee
                 .HasColumnName("value")
                 .HasColumnType("numeric(20,2)");
 
-            // Same UTC conversion as ExpiryDate; any change should be applied to all six date
+            // Same UTC marking as ExpiryDate; any change should be applied to all six date
             // columns together.
             entity.Property(e => e.ReceivedDate)
                 .HasColumnName("received_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -112,7 +112,7 @@ public class BankGuarantee
                 .HasColumnName("returned_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -132,7 +132,7 @@ public class BankGuarantee
                 .HasColumnName("auto_i_create_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -144,7 +144,7 @@ public class BankGuarantee
                 .HasColumnName("auto_u_updated_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -178,7 +178,7 @@ public class BankGuarantee
                 .HasColumnName("expected_return_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 

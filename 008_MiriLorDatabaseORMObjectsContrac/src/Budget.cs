@@ -117,15 +117,15 @@ public class Budget
             entity.Property(e => e.HeaderOrder).HasColumnName("h_order").HasMaxLength(8);
             entity.Property(e => e.HeaderOrderAmendment).HasColumnName("h_order_amend").HasMaxLength(2);
             entity.Property(e => e.RpcCreator).HasColumnName("rpc_creator").HasMaxLength(6);
-            // Local or unspecified values are shifted to UTC before writing, and values read back
-            // are marked UTC. Because the column is a date, the time part is dropped, so a local
-            // midnight in a zone ahead of UTC can be stored as the previous day.
+            // Local or unspecified values are marked UTC without shifting before writing, and
+            // values read back are marked UTC. Because the column is a date, the time part is
+            // dropped, so the stored day is the day given.
             entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
-                .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
+                .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
             entity.Property(e => e.RpcModifier).HasColumnName("rpc_mod").HasMaxLength(6);
             // Same UTC handling and date-only storage as CreateDate; null stays null both ways.
             entity.Property(e => e.ModificationDate).HasColumnName("mod_date").HasColumnType("date")
-                .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
+                .HasConversion(v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null);
             entity.Property(e => e.Package).HasColumnName("package").HasMaxLength(1);
             entity.Property(e => e.PackageStatus).HasColumnName("package_st").HasMaxLength(1);
             entity.Property(e => e.ProvisionAmount).HasColumnName("provision_amount").HasColumnType("numeric(20,2)");

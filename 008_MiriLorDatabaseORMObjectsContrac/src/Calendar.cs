@@ -45,14 +45,13 @@ public class Calendar
                 .HasColumnName("daycount")
                 .HasColumnType("numeric(6, 0)");
 
-            // Non-UTC values are converted to UTC before storage and read back marked UTC; only
-            // the date part is kept, so a local time near midnight can land on a different
-            // calendar date.
+            // Non-UTC values are marked UTC without shifting before storage and read back marked
+            // UTC; only the date part is kept, so the stored date is the calendar date given.
             entity.Property(e => e.DateM)
                 .HasColumnName("date_m")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             entity.Property(e => e.NonWorking455)

@@ -176,15 +176,15 @@ public class CancelChq
                   .HasColumnName("chqno")
                   .HasMaxLength(8);
 
-            // The stored value is a calendar date. On write, a Local or Unspecified value is moved
-            // to UTC first, so a local time just after midnight can land on the previous day. On
-            // read, the kind is only relabelled as UTC and the value is not shifted, so the date
-            // round-trips only when callers already pass UTC.
+            // The stored value is a calendar date. On write, a Local or Unspecified value is only
+            // relabelled as UTC, without shifting its clock, so the stored day is the day given.
+            // On read, the kind is only relabelled as UTC and the value is not shifted, so the
+            // date round-trips whatever kind callers pass.
             entity.Property(e => e.ChequeDate)
                   .HasColumnName("chqdate")
                   .HasColumnType("date")
                   .HasConversion<DateTime>(
-                      v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                      v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                       v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             entity.Property(e => e.OrgId)
@@ -208,13 +208,13 @@ public class CancelChq
                       v => v.HasValue
                           ? (DateTimeKind.Utc == v.Value.Kind
                               ? v.Value
-                              : v.Value.ToUniversalTime())
+                              : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                           : null,
                       v => v.HasValue
                           ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
                           : null);
 
-            // Same nullable UTC conversion as the invoice date. It keeps due dates consistent with
+            // Same nullable UTC marking as the invoice date. It keeps due dates consistent with
             // the other date columns when they are compared.
             entity.Property(e => e.DueDate)
                   .HasColumnName("duedate")
@@ -223,7 +223,7 @@ public class CancelChq
                       v => v.HasValue
                           ? (DateTimeKind.Utc == v.Value.Kind
                               ? v.Value
-                              : v.Value.ToUniversalTime())
+                              : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                           : null,
                       v => v.HasValue
                           ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -292,7 +292,7 @@ public class CancelChq
                   .HasColumnName("rpc_canceller")
                   .HasMaxLength(6);
 
-            // The same nullable UTC conversion is applied to the cancel date. A null here stays
+            // The same nullable UTC marking is applied to the cancel date. A null here stays
             // null; the shown code does not tie its presence to the canceller column.
             entity.Property(e => e.CancelDate)
                   .HasColumnName("cancel_date")
@@ -301,7 +301,7 @@ public class CancelChq
                       v => v.HasValue
                           ? (DateTimeKind.Utc == v.Value.Kind
                               ? v.Value
-                              : v.Value.ToUniversalTime())
+                              : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                           : null,
                       v => v.HasValue
                           ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)

@@ -22,7 +22,8 @@ namespace MiriLor.DatabaseORM.Objects.Contract
         public string Project { get; set; } = "DEFAULT";
 
         /// <summary>
-        /// Stored as a PostgreSQL date, so any time of day is dropped after conversion to UTC.
+        /// Stored as a PostgreSQL date, so any time of day is dropped and the calendar day given
+        /// is kept.
         /// </summary>
         [Column("cf_date")]
         public DateTime CashFlowDate { get; set; }
@@ -99,11 +100,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // being cut.
                 entity.Property(e => e.Project).HasColumnName("proj").HasMaxLength(7);
 
-                // 4. 日期类型转换与列名映射 (转 UTC)
+                // 4. 日期类型转换与列名映射 (标记为 UTC)
                 entity.Property(e => e.CashFlowDate)
                       .HasColumnName("cf_date")
                       .HasConversion(
-                          v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                          v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                           v => DateTime.SpecifyKind(v, DateTimeKind.Utc))
                       .HasColumnType("date");
 
@@ -113,7 +114,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                       .HasColumnName("adjust_date")
                       .HasConversion(
                           v => v.HasValue
-                              ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime())
+                              ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                               : null,
                           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                       .HasColumnType("date");
@@ -132,26 +133,26 @@ namespace MiriLor.DatabaseORM.Objects.Contract
 
                 entity.Property(e => e.DeletedBy).HasColumnName("del_who").HasMaxLength(6);
 
-                // Same nullable UTC conversion as the adjustment date; a local time near midnight
-                // can land on the previous or next calendar day once converted.
+                // Same nullable UTC marking as the adjustment date; a local time near midnight
+                // keeps its calendar day.
                 entity.Property(e => e.DeletedDate)
                       .HasColumnName("del_date")
                       .HasConversion(
                           v => v.HasValue
-                              ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime())
+                              ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                               : null,
                           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                       .HasColumnType("date");
 
                 entity.Property(e => e.RunBy).HasColumnName("run_who").HasMaxLength(6);
 
-                // Same rule as the other nullable dates: Unspecified kind is treated as local by
-                // ToUniversalTime before the date part is kept.
+                // Same rule as the other nullable dates: Unspecified kind is only marked UTC,
+                // without shifting, before the date part is kept.
                 entity.Property(e => e.RunDate)
                       .HasColumnName("run_date")
                       .HasConversion(
                           v => v.HasValue
-                              ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime())
+                              ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                               : null,
                           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                       .HasColumnType("date");
@@ -165,7 +166,7 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                       .HasColumnName("ff_date")
                       .HasConversion(
                           v => v.HasValue
-                              ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime())
+                              ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                               : null,
                           v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null)
                       .HasColumnType("date");

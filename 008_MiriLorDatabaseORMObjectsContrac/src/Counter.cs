@@ -28,12 +28,12 @@ namespace MiriLor.DatabaseORM.Objects.Contract {
                     .HasColumnName("counter_value")
                     .HasMaxLength(9);
                 // Date-only column with the same UTC handling as the controlled object dates, so a
-                // local time near midnight can be stored as the adjacent day.
+                // local time near midnight keeps its calendar day.
                 entity.Property(e => e.CounterDate)
                     .HasColumnName("counter_date")
                     .HasColumnType("date")
                     .HasConversion(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, // DateTime → Npgsql: always store as UTC
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : v            // Npgsql → DateTime: always read as UTC
                     );
             });

@@ -78,13 +78,13 @@ public class DatabaseStatus
                 .HasMaxLength(60);
 
             // The column type is date, so any time of day is dropped on save. A local value is
-            // turned into UTC first, which can move it to the previous or next day; for example
-            // 00:30 at UTC+2 becomes 22:30 the day before.
+            // only marked UTC first, without shifting its clock, so the stored day is the day
+            // given.
             entity.Property(e => e.ModificationDate)
                 .HasColumnName("mod_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 

@@ -148,14 +148,13 @@ public class DigitalObject
                 .HasColumnName("note_725_t")
                 .HasMaxLength(40);
 
-            // Same handling as the other date columns: a local value is converted to UTC before
-            // the time part is dropped, so the stored day can differ from the local day near
-            // midnight.
+            // Same handling as the other date columns: a local value is marked UTC without
+            // shifting before the time part is dropped, so the stored day is the local day given.
             entity.Property(e => e.ObjectDate)
                 .HasColumnName("object_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 
@@ -163,7 +162,7 @@ public class DigitalObject
                 .HasColumnName("received_date")
                 .HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null
                 );
 

@@ -113,17 +113,16 @@ public class DirectDebit
             entity.Property(e => e.BankId).HasColumnName("bank_id").HasMaxLength(2);
             entity.Property(e => e.CancelFlag).HasColumnName("cancel_fl").HasMaxLength(1);
             entity.Property(e => e.CancelRpc).HasColumnName("cancel_rpc").HasMaxLength(6);
-            // The converter stores local or unspecified values after ToUniversalTime, so a local
-            // midnight east of UTC lands on the previous calendar day in this date column. Values
-            // read back are marked Utc without shifting, which keeps round trips stable only when
-            // callers already pass UTC.
+            // The converter stores local or unspecified values marked Utc without shifting, so the
+            // calendar day given is the day kept in this date column. Values read back are marked
+            // Utc without shifting, which keeps round trips stable whatever kind callers pass.
             entity.Property(e => e.CancelDate).HasColumnName("cancel_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.RemittanceDate).HasColumnName("remit_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.IncludeFlag).HasColumnName("include_fl").HasMaxLength(1);
             // Payrun is an int but the column holds at most six digits, so values above 999999 or

@@ -91,11 +91,11 @@ public class DirectDebitBatch
             entity.Property(e => e.UserName).HasColumnName("user_name").HasMaxLength(26);
             entity.Property(e => e.UserId).HasColumnName("user_id").HasMaxLength(6);
             entity.Property(e => e.Description).HasColumnName("des").HasMaxLength(12);
-            // Same UTC conversion as the other date columns: non-UTC input is shifted to UTC
-            // before the time part is dropped, and reads come back marked Utc at midnight.
+            // Same UTC conversion as the other date columns: non-UTC input is marked Utc without
+            // shifting before the time part is dropped, and reads come back marked Utc at midnight.
             entity.Property(e => e.ProcessDate).HasColumnName("process_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.TraceBsb).HasColumnName("trace_bsb").HasMaxLength(7);
             // Value, Credit, Debit and CancelValue all use two decimal places; amounts with finer
@@ -108,7 +108,7 @@ public class DirectDebitBatch
             entity.Property(e => e.Records).HasColumnName("records").HasColumnType("numeric(6,0)");
             entity.Property(e => e.CreateDate).HasColumnName("create_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime() : null,
+                    v => v.HasValue ? v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             // CreateTime is text of up to eight characters kept apart from CreateDate, so no
             // time-zone conversion applies to it.

@@ -194,15 +194,14 @@ public class ForecastHistory
                 .HasColumnName("month")
                 .HasMaxLength(2);
 
-            // Local times, and Unspecified ones, which ToUniversalTime treats as local, are
-            // shifted to UTC before the time of day is dropped by the date column. Near midnight
-            // this can change the stored day: 1 March 00:00 at UTC+10 becomes 28 February 14:00
-            // UTC and is stored as 28 February.
+            // Local times, and Unspecified ones, are marked UTC without shifting before the time
+            // of day is dropped by the date column, so the stored day is the day given: 1 March
+            // 00:00 at UTC+10 is stored as 1 March.
             entity.Property(e => e.SystemForecastDate)
                 .HasColumnName("system_fc_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
 
@@ -248,12 +247,12 @@ public class ForecastHistory
                 .HasColumnName("provision_non_orders")
                 .HasColumnType("numeric(20,2)");
 
-            // Same UTC conversion and day-shift rule as SystemForecastDate; keep the two in step.
+            // Same UTC conversion as SystemForecastDate; keep the two in step.
             entity.Property(e => e.VarianceDate)
                 .HasColumnName("variance_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
 

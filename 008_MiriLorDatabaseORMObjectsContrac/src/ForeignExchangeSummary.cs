@@ -60,12 +60,11 @@ public class ForeignExchangeSummary
             entity.Property(e => e.CompanyId).HasColumnName("company").HasMaxLength(1);
             entity.Property(e => e.BankId).HasColumnName("bank_id").HasMaxLength(2);
             entity.Property(e => e.Currency223).HasColumnName("currency_223").HasMaxLength(3);
-            // The column is a date, so any time of day is dropped on save. Local values are
-            // shifted to UTC first, which can move the stored day: 00:30 local at UTC+10 becomes
-            // 14:30 UTC the previous day. Unspecified kinds are treated as local by
-            // ToUniversalTime.
+            // The column is a date, so any time of day is dropped on save. Local and Unspecified
+            // values are only marked UTC first, without shifting, so 00:30 local at UTC+10 is
+            // stored as that same day.
             entity.Property(e => e.AsAtDate).HasColumnName("asat_date").HasColumnType("date")
-                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(), v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
+                .HasConversion(v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc), v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             // numeric(10,5) allows five decimals and up to five integer digits, so a factor of
             // 100000 or more does not fit the column.

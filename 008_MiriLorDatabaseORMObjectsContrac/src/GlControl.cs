@@ -57,10 +57,10 @@ public class GlControl
             entity.Property(e => e.EoyTransactionFlag).HasColumnName("eoy_trans_fl").HasMaxLength(1);
             entity.Property(e => e.BasTaggingFlag).HasColumnName("bas_tagging_fl").HasMaxLength(1);
             // Same UTC handling as a non-null date, with null passed through unchanged in both
-            // directions; a local value can land on the previous or next day once the time is
-            // dropped.
+            // directions; a local value is marked Utc without shifting, so it keeps its day once
+            // the time is dropped.
             entity.Property(e => e.TrialBalanceDate).HasColumnName("trialb_date").HasColumnType("date")
-                .HasConversion(v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
+                .HasConversion(v => v.HasValue ? (DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null, v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.BasReportFlag).HasColumnName("bas_report_fl").HasMaxLength(1);
             entity.Property(e => e.EomTbFlag).HasColumnName("eom_tb_fl").HasMaxLength(1);
 

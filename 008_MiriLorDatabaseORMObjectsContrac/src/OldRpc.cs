@@ -290,13 +290,12 @@ public class OldRpc
             entity.Property(e => e.Sort3646).HasColumnName("sort3_646").HasMaxLength(3);
             entity.Property(e => e.Presence227).HasColumnName("presence_227").HasMaxLength(1);
             // Stored as a PostgreSQL date, so any time of day is dropped. On write, a non-UTC
-            // value is first shifted to UTC, which can move it to the previous or next calendar
-            // day: a local midnight ten hours ahead of UTC becomes 14:00 on the day before, so the
-            // stored date is one day earlier than the date that was set. On read the value is
-            // tagged as UTC unchanged, and null passes through both ways.
+            // value is only tagged as UTC, without a shift, so a local midnight ten hours ahead of
+            // UTC is stored as the date that was set. On read the value is tagged as UTC
+            // unchanged, and null passes through both ways.
             entity.Property(e => e.ReturnDate).HasColumnName("return_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.RpcReferTo).HasColumnName("rpc_refer_to").HasMaxLength(6);
             entity.Property(e => e.RegoPoint225).HasColumnName("rego_point_225").HasMaxLength(2);
@@ -314,11 +313,11 @@ public class OldRpc
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.PasswordStatus).HasColumnName("password_status").HasMaxLength(1);
             entity.Property(e => e.Duplexing).HasColumnName("duplexing").HasMaxLength(1);
-            // Same conversion as the return date: a date column with a UTC shift on write, so a
-            // non-UTC value near midnight can be stored as a neighbouring calendar day.
+            // Same conversion as the return date: a date column tagged as UTC on write without a
+            // shift, so a non-UTC value near midnight keeps its calendar day.
             entity.Property(e => e.SbrAgreeDate).HasColumnName("sbr_agree_date").HasColumnType("date")
                 .HasConversion<DateTime?>(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
             entity.Property(e => e.SmsTimingDefault781).HasColumnName("sms_timing_default_781").HasMaxLength(1);
             entity.Property(e => e.HolidayRedirectRpc).HasColumnName("holiday_redirect_rpc").HasMaxLength(6);

@@ -315,16 +315,16 @@ public class PayRpcStp2
             // This allows at most 2 characters, matching the two-character country code the
             // property describes.
             entity.Property(e => e.CountryCode).HasColumnName("country_code").HasMaxLength(2);
-            // Writing turns a Local or Unspecified value into UTC with ToUniversalTime, which
-            // treats Unspecified as local time, and leaves a Utc value as it is. Because the
-            // column is "date", only the calendar day of the converted value is stored. For
-            // example, local midnight on a machine at UTC+10 becomes 14:00 UTC on the day before,
-            // so the day before is what gets saved. Reading does not shift the value. It only
-            // marks the stored midnight as Utc, so a value may come back a day earlier than the
-            // one passed in. Null passes through unchanged in both directions.
+            // Writing marks a Local or Unspecified value as Utc with SpecifyKind, which does not
+            // shift its clock time, and leaves a Utc value as it is. Because the column is "date",
+            // only the calendar day of the value is stored. For example, local midnight on a
+            // machine at UTC+10 keeps its day, so that same day is what gets saved. Reading does
+            // not shift the value. It only marks the stored midnight as Utc, so a value comes back
+            // on the same day as the one passed in. Null passes through unchanged in both
+            // directions.
             entity.Property(e => e.ActiveStartDate).HasColumnName("active_start_date").HasColumnType("date").HasConversion(
 				v => v.HasValue 
-					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) 
+					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) 
 					: (DateTime?)null, 
 				v => v.HasValue 
 					? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) 
@@ -333,7 +333,7 @@ public class PayRpcStp2
             // and end dates therefore see values of the same kind.
             entity.Property(e => e.ActiveEndDate).HasColumnName("active_end_date").HasColumnType("date").HasConversion(
 				v => v.HasValue 
-					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) 
+					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) 
 					: (DateTime?)null, 
 				v => v.HasValue 
 					? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) 
@@ -362,10 +362,10 @@ public class PayRpcStp2
             // numeric(20,2) keeps two decimal places and up to 18 digits before the point.
             entity.Property(e => e.TaxOffsetAmount).HasColumnName("tax_offset_amount").HasColumnType("numeric(20,2)");
             // This uses the same date-only UTC conversion as active_start_date, so the stored day
-            // can differ from a local input value.
+            // matches the day of a local input value.
             entity.Property(e => e.DeclarationDate).HasColumnName("declar_date").HasColumnType("date").HasConversion(
 				v => v.HasValue 
-					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) 
+					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) 
 					: (DateTime?)null, 
 				v => v.HasValue 
 					? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) 
@@ -373,7 +373,7 @@ public class PayRpcStp2
             // This also uses the date-only UTC conversion described for active_start_date.
             entity.Property(e => e.MedicareDeclarationDate).HasColumnName("medi_declar_date").HasColumnType("date").HasConversion(
 				v => v.HasValue 
-					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) 
+					? (DateTime?)(v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) 
 					: (DateTime?)null, 
 				v => v.HasValue 
 					? (DateTime?)DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) 

@@ -326,15 +326,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.ArRetention).HasColumnName("ar_retention").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.ManagementContributionFinal).HasColumnName("mgt_cont_final").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.ManagementContributionEarned).HasColumnName("mgt_cont_earned").HasColumnType("numeric(20,2)");
-                // Non-UTC values are converted with ToUniversalTime before saving. That call
-                // treats both Local and Unspecified kinds as machine-local time. The column is a
-                // plain date, so only the UTC calendar day survives. For example, on a host at
-                // UTC+10, a local midnight value becomes 14:00 of the previous day in UTC, and the
-                // stored date is one day earlier. Values already marked Utc are stored unchanged,
-                // and null stays null in both directions.
+                // Non-UTC values are only marked Utc before saving, without shifting their clock.
+                // The column is a plain date, so only the calendar day survives, and the stored
+                // date is the day given. Values already marked Utc are stored unchanged, and null
+                // stays null in both directions.
                 entity.Property(e => e.ManagementContributionDate).HasColumnName("mgt_cont_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.ManagementTurn).HasColumnName("mgt_turn").HasColumnType("numeric(20,2)");
                 // As with the other one-character columns, anything longer than one character is
@@ -344,15 +342,15 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 // --- Group 2: EOT fields ---
                 entity.Property(e => e.EotApprovedDate).HasColumnName("eot_approv_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.EotSubmitDate).HasColumnName("eot_submit_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.EotBallparkDate).HasColumnName("eot_ballpark_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 // numeric(6,1) keeps one decimal place with a maximum magnitude of 99999.9. For
                 // example, 12.35 is stored as 12.4, and 100000 overflows and fails the save. The
@@ -362,11 +360,11 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.EotApproved).HasColumnName("eot_approved").HasColumnType("numeric(6,1)");
                 entity.Property(e => e.EotFinishDate).HasColumnName("eot_finish_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.EotDefectsFinishDate).HasColumnName("eot_def_finish_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 // This uses the same numeric(6,1) limits as the EOT amounts, so fractional day
                 // counts are kept to one decimal place.
@@ -378,21 +376,21 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.CurrentContributionCalculated).HasColumnName("cur_cont_calc").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.TurnoverFye).HasColumnName("turnover_fye").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.ArForecastClaimValue).HasColumnName("ar_forecast_claim_val").HasColumnType("numeric(20,2)");
-                // This uses the shared converter, so the same day shift applies to non-UTC input.
+                // This uses the shared converter, so non-UTC input keeps its calendar day here too.
                 entity.Property(e => e.AccrualDate).HasColumnName("accrual_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.SystemForecast).HasColumnName("system_forecast").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.SystemFcForecastDate).HasColumnName("system_fc_fdate").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 // This is also limited to one character, with the same rejection of longer input.
                 entity.Property(e => e.ForecastComplete).HasColumnName("fc_complete").HasMaxLength(1);
                 entity.Property(e => e.ForecastReviewDate).HasColumnName("fc_review_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 entity.Property(e => e.GroupIncome).HasColumnName("group_income").HasColumnType("numeric(20,2)");
                 // Despite the suffix, this column has the same numeric(20,2) scale as the
@@ -421,13 +419,13 @@ namespace MiriLor.DatabaseORM.Objects.Contract
                 entity.Property(e => e.ForecastIncomeAdditional).HasColumnName("fcst_income_addit").HasColumnType("numeric(20,2)");
                 entity.Property(e => e.ForecastInitializeDate).HasColumnName("fc_init_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
                 // This is the last date column using the shared converter. Any new date property
-                // needs the same pair added, or it will be saved without the UTC conversion.
+                // needs the same pair added, or its values will not be marked Utc.
                 entity.Property(e => e.SopToDate).HasColumnName("sop_to_date").HasColumnType("date")
                     .HasConversion<DateTime?>(
-                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : null,
+                        v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : null,
                         v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
                 // --- Relationships ---

@@ -445,19 +445,16 @@ public class ProjectHistory
                 .HasColumnName("eop_sys_fcst")
                 .HasColumnType("numeric(20,2)");
             // This converter is repeated on every date column in this class. On write, a value
-            // already marked UTC passes through unchanged, and any other value goes through
-            // ToUniversalTime. An Unspecified value is treated as local time there and shifted
-            // too. On read, the value is only relabelled as UTC and never shifted. Because the
-            // column type is "date", any time of day left after the shift is dropped. For example,
-            // local midnight in a UTC+10 zone becomes 14:00 UTC the previous day, so the stored
-            // date is one day earlier than the one given. Pass dates already marked UTC to keep
-            // the calendar day.
+            // already marked UTC passes through unchanged, and any other value is only relabelled
+            // as UTC without shifting its clock. On read, the value is only relabelled as UTC and
+            // never shifted. Because the column type is "date", any time of day is dropped, so the
+            // stored date is the one given.
             entity.Property(e => e.EopManagementForecastDate)
                 .HasColumnName("eop_mgt_fcst_date")
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -511,7 +508,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -521,7 +518,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -531,7 +528,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -541,7 +538,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -551,7 +548,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -561,7 +558,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -571,7 +568,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -581,7 +578,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -591,7 +588,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -601,7 +598,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -704,16 +701,15 @@ public class ProjectHistory
             entity.Property(e => e.ArReceivedAdditional)
                 .HasColumnName("ar_received_addit")
                 .HasColumnType("numeric(20,2)");
-            // This column uses the same UTC conversion as the other date columns. A snapshot taken
-            // late in a local day can therefore be stored under the previous calendar date. It is
-            // nullable and is not part of the key, so the year and month decide which row a
-            // snapshot belongs to.
+            // This column uses the same conversion as the other date columns, so a snapshot keeps
+            // the calendar date it was given. It is nullable and is not part of the key, so the
+            // year and month decide which row a snapshot belongs to.
             entity.Property(e => e.SnapshotDate)
                 .HasColumnName("snapshot_date")
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)
@@ -739,7 +735,7 @@ public class ProjectHistory
                 .HasColumnType("date")
                 .HasConversion(
                     v => v.HasValue
-                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime())
+                        ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc))
                         : (DateTime?)null,
                     v => v.HasValue
                         ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)

@@ -328,18 +328,17 @@ public class ProjectHistoryArchive
                 e.Month
             });
 
-            // Outgoing, a value whose Kind is not Utc goes through ToUniversalTime, so a Local or
-            // Unspecified value is treated as local time and shifted by the server's offset before
-            // the column's date type drops the time of day. Near midnight this can move the stored
-            // date by one day, so callers should pass a UTC value whose date part is already the
-            // intended transfer date. Incoming values are only stamped Utc and never shifted, so a
+            // Outgoing, a value whose Kind is not Utc is only stamped Utc, so a Local or
+            // Unspecified value keeps its clock and is not shifted by the server's offset before
+            // the column's date type drops the time of day. The stored date is the date part of
+            // the value given. Incoming values are only stamped Utc and never shifted, so a
             // read-then-save round trip keeps the same date.
             entity.Property(e => e.TransferDate)
                 .HasColumnName("transfer_date")
                 .HasColumnType("date")
                 .IsRequired()
                 .HasConversion(
-                    v => v.Kind == DateTimeKind.Utc ? v : v.ToUniversalTime(),
+                    v => v.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v, DateTimeKind.Utc),
                     v => DateTime.SpecifyKind(v, DateTimeKind.Utc));
 
             // At most 7 characters. The same value is the foreign key to the project's
@@ -471,13 +470,13 @@ public class ProjectHistoryArchive
                 .HasColumnType("numeric(20,2)");
 
             // Same round trip as the transfer date, with null passed through in both directions so
-            // an absent date stays null. The date column type drops the time of day after the UTC
-            // shift, so a Local value near midnight can be stored as the neighbouring day.
+            // an absent date stays null. The date column type drops the time of day without any
+            // shift, so the stored day is the day given.
             entity.Property(e => e.EopManagementForecastDate)
                 .HasColumnName("eop_mgt_fcst_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopApprovedVaries)
@@ -536,77 +535,77 @@ public class ProjectHistoryArchive
                 .HasColumnName("eop_liq_eop")
                 .HasColumnType("numeric(20,2)");
 
-            // Same null-preserving UTC conversion as the other date columns. Keep it on every date
+            // Same null-preserving conversion as the other date columns. Keep it on every date
             // property, because a property without it reads back with an Unspecified Kind while
             // the rest read back as Utc.
             entity.Property(e => e.EopFirstTransactionDate)
                 .HasColumnName("eop_f_t_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopLastTransactionDate)
                 .HasColumnName("eop_l_t_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopOriginalStartDate)
                 .HasColumnName("eop_orig_start_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopOriginalFinishDate)
                 .HasColumnName("eop_orig_finish_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopAchievedPracticalCompletionDate)
                 .HasColumnName("eop_ach_pract_comp_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopForecastPracticalCompletionDate)
                 .HasColumnName("eop_for_pract_comp_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopForecastOffsiteDate)
                 .HasColumnName("eop_for_offsite_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopForecastPaperFinishDate)
                 .HasColumnName("eop_for_paper_finish_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopEotFinishDate)
                 .HasColumnName("eop_eot_finish_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopEotDefectsFinishDate)
                 .HasColumnName("eop_eot_def_finish_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             // numeric(6,1) allows up to 99999.9 with one decimal place, so 12.25 is stored as
@@ -737,13 +736,13 @@ public class ProjectHistoryArchive
                 .HasColumnName("ar_received_addit")
                 .HasColumnType("numeric(20,2)");
 
-            // Same nullable UTC conversion as the other dates. Only the date part is kept once the
-            // value has been shifted to UTC.
+            // Same nullable conversion as the other dates. Only the date part is kept, and the
+            // value is not shifted first.
             entity.Property(e => e.SnapshotDate)
                 .HasColumnName("snapshot_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.ArOncosts)
@@ -766,13 +765,13 @@ public class ProjectHistoryArchive
                 .HasColumnName("ap_input_tax")
                 .HasColumnType("numeric(20,2)");
 
-            // Same nullable UTC conversion as the other dates. Only the date part is kept once the
-            // value has been shifted to UTC.
+            // Same nullable conversion as the other dates. Only the date part is kept, and the
+            // value is not shifted first.
             entity.Property(e => e.TrialBalanceDate)
                 .HasColumnName("tb_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.EopTotalContractValues)

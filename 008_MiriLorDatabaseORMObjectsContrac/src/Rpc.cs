@@ -122,24 +122,23 @@ public class Rpc
             entity.Property(e => e.Sort3646).HasColumnName("sort3_646").HasMaxLength(3);
             entity.Property(e => e.Presence227).HasColumnName("presence_227").HasMaxLength(1);
 
-            // Written values go through ToUniversalTime unless already Utc, so a Local or
-            // Unspecified value shifted across midnight can store the neighbouring day in this
-            // date column. Values read back come out marked Utc at midnight, so a read–write round
-            // trip stores the same day.
+            // Written values are only marked Utc unless already Utc, so a Local or Unspecified
+            // value is not shifted and stores its own day in this date column. Values read back
+            // come out marked Utc at midnight, so a read–write round trip stores the same day.
             entity.Property(e => e.ReturnDate).HasColumnName("return_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.RpcReferTo).HasColumnName("rpc_refer_to").HasMaxLength(6);
 
-            // Same conversion as ReturnDate: non-Utc values are shifted to UTC before the time is
-            // dropped, and values read back are marked Utc.
+            // Same conversion as ReturnDate: non-Utc values are marked Utc without shifting before
+            // the time is dropped, and values read back are marked Utc.
             entity.Property(e => e.SbrAgreeDate).HasColumnName("sbr_agree_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? DateTimeKind.Utc == v.Value.Kind ? v.Value : v.Value.ToUniversalTime() : (DateTime?)null,
+                    v => v.HasValue ? DateTimeKind.Utc == v.Value.Kind ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : null);
 
             entity.Property(e => e.SmsTimingDefault781).HasColumnName("sms_timing_default_781").HasMaxLength(1);

@@ -96,13 +96,13 @@ public class RpcHr
             entity.Property(e => e.NfolioNote224).HasColumnName("nfolio_note_224").HasMaxLength(9);
             entity.Property(e => e.Note224T).HasColumnName("note_224_t").HasMaxLength(40);
             entity.Property(e => e.FollowUp509).HasColumnName("follow_up_509").HasMaxLength(3);
-            // Writes turn a non-UTC value into UTC with ToUniversalTime, so a Local or Unspecified
-            // value is shifted by the machine's offset before it is stored. Reads stamp the value
-            // as Utc without shifting it. With a UTC+10 host, a Local 2024-03-05 00:00 is written
-            // as 2024-03-04 14:00 and comes back as the 4th.
+            // Writes mark a non-UTC value as Utc with SpecifyKind, so a Local or Unspecified
+            // value is not shifted by the machine's offset before it is stored. Reads stamp the
+            // value as Utc without shifting it. With a UTC+10 host, a Local 2024-03-05 00:00 is
+            // written as 2024-03-05 and comes back as the 5th.
             entity.Property(e => e.FollowUpDate).HasColumnName("follow_up_date").HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
             entity.Property(e => e.RpcReportTo).HasColumnName("rpc_report_to").HasMaxLength(6);
@@ -112,12 +112,11 @@ public class RpcHr
             entity.Property(e => e.RpcHrAdmin).HasColumnName("rpc_hr_admin").HasMaxLength(6);
             entity.Property(e => e.Union517).HasColumnName("union_517").HasMaxLength(6);
             entity.Property(e => e.Membership).HasColumnName("membership").HasMaxLength(15);
-            // Uses the same UTC conversion as FollowUpDate. Callers should pass UTC midnight so
-            // the stored day matches the intended one. Null passes through unchanged in both
-            // directions.
+            // Uses the same conversion as FollowUpDate, so the stored day is the day given. Null
+            // passes through unchanged in both directions.
             entity.Property(e => e.MembershipToDate).HasColumnName("membership_to_date").HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : v.Value.ToUniversalTime()) : (DateTime?)null,
+                    v => v.HasValue ? (v.Value.Kind == DateTimeKind.Utc ? v.Value : DateTime.SpecifyKind(v.Value, DateTimeKind.Utc)) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Utc) : (DateTime?)null
                 );
             entity.Property(e => e.LslId).HasColumnName("lsl_id").HasMaxLength(20);

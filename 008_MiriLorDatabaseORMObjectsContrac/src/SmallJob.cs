@@ -341,7 +341,7 @@ public class SmallJob
                 .HasColumnName("create_date")
                 .HasColumnType("date")
                 .HasConversion(
-                    v => v.HasValue ? v.Value.ToLocalTime() : (DateTime?)null,
+                    v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : (DateTime?)null,
                     v => v.HasValue ? DateTime.SpecifyKind(v.Value, DateTimeKind.Local) : null);
 
             // Configure CreateTime property
