@@ -37,9 +37,9 @@ internal static class Program
                 case "--name":
                     // A trailing --name with no value is ignored and leaves name null, rather than
                     // failing.
-                    if (++i is { } ni && ni < args.Length)
+                    if (++i < args.Length)
                     {
-                        name = args[ni];
+                        name = args[i];
                     }
                     break;
 
@@ -76,7 +76,7 @@ internal static class Program
 
         var worst = 0;
 
-        foreach (var contractId in databases)
+        foreach (var database in databases)
         {
             // A fresh engine per database keeps the progress handler and any per-run state from
             // carrying across databases.
@@ -89,7 +89,7 @@ internal static class Program
 
             try
             {
-                var result = await engine.ConvergeAsync(contractId, name, dryRun);
+                var result = await engine.ConvergeAsync(database, name, dryRun);
 
                 if (!quiet)
                 {
