@@ -12,7 +12,7 @@ public interface ISecurityLevelEngine
     /// Gets the assigned security level for a user and feature.
     /// Returns SecurityLevel.LEVEL_ZERO if no permission exists.
     /// </summary>
-    Task<SecurityLevel> GetLevelAsync(string rpcId, SecurityFeature feature, string companyId, string profictCentreId);
+    Task<SecurityLevel> GetLevelAsync(string rpcId, SecurityFeature feature, string companyId, string profitCentreId);
 
     /// <summary>
     /// Gets the assigned security level for a user and feature across all scopes.
@@ -23,7 +23,7 @@ public interface ISecurityLevelEngine
     /// <summary>
     /// Checks if a user has at least the required level for a feature.
     /// </summary>
-    Task<bool> HasLevelAsync(string rpcId, SecurityFeature feature, SecurityLevel requiredLevel, string companyId, string profictCentreId);
+    Task<bool> HasLevelAsync(string rpcId, SecurityFeature feature, SecurityLevel requiredLevel, string companyId, string profitCentreId);
 
     /// <summary>
     /// Checks if a user has at least the required level for a feature across all scopes.
