@@ -112,7 +112,7 @@ namespace MiriLor.ZendazaSystem.Services
                     // Every comment line directly above the key, up to the header, is dropped and
                     // rewritten, so hand-written notes there are lost.
                     while (cleanupIndex > sectionIndex &&
-                        lines[cleanupIndex].Trim().StartsWith(';'))
+                        lines[cleanupIndex].Trim().StartsWith(CommentCharacter))
                     {
                         lines.RemoveAt(cleanupIndex);
                         cleanupIndex--;
