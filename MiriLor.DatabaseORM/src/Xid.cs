@@ -17,7 +17,7 @@ public class Xid
     ///     R = Rpc (registered positions)
     /// </summary>
     [Column("type"), StringLength(1), RegularExpression("^[OR]$", ErrorMessage = "Xid type O (Organisation), or R (Rpc)")]
-    public string Type { get; set; } = "O";
+    public string Type { get; set; } = XidTypes.Organisation;
 
     [Column("xid_seq")]
     public int XidSequence { get; set; }
