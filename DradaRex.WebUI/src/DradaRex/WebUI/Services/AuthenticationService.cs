@@ -25,11 +25,11 @@ public sealed class AuthenticationService
     private readonly ZendazaCdbControlsService _cdbControls;
     private readonly ZendazaContractControlsService _contractControls;
     private readonly BroadwayManager _broadway;
-    private readonly IHttpContextAccessor _httpContext;
+    private readonly IHttpContextAccessor _httpContextAccessor;
 
     public AuthenticationService(LoginDbContext loginDb, ZendazaDbContextFactory factory, UserSessionState sessionState,
         ZendazaCdbControlsService cdbControls, ZendazaContractControlsService contractControls, BroadwayManager broadway,
-        IHttpContextAccessor httpContext)
+        IHttpContextAccessor httpContextAccessor)
     {
         _loginDb = loginDb;
         _factory = factory;
@@ -37,7 +37,7 @@ public sealed class AuthenticationService
         _cdbControls = cdbControls;
         _contractControls = contractControls;
         _broadway = broadway;
-        _httpContext = httpContext;
+        _httpContextAccessor = httpContextAccessor;
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ public sealed class AuthenticationService
             await cdb.SaveChangesAsync();
         }
 
-        var user = _httpContext.HttpContext!.User;
+        var user = _httpContextAccessor.HttpContext!.User;
         await SignInAsync(user.Claims.Where(c => c.Type != "active_database").Append(new Claim("active_database", database)));
         return true;
     }
@@ -135,6 +135,6 @@ public sealed class AuthenticationService
     }
 
     private Task SignInAsync(IEnumerable<Claim> claims) =>
-        _httpContext.HttpContext!.SignInAsync(CookieAuthenticationDefaults.AuthenticationScheme,
+        _httpContextAccessor.HttpContext!.SignInAsync(CookieAuthenticationDefaults.AuthenticationScheme,
             new ClaimsPrincipal(new ClaimsIdentity(claims, CookieAuthenticationDefaults.AuthenticationScheme)));
 }

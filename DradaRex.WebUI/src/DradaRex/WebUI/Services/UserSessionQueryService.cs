@@ -96,7 +96,7 @@ public class UserSessionQueryService
                 var rpcRecord = dbRpcs.FirstOrDefault(r => r.RpcId == rpc);
                 // Window numbers follow ascending ProcessId, starting at 1, so the same processes
                 // always get the same numbers.
-                var cdb = mbbagProcesses
+                var processes = mbbagProcesses
                     .Where(p => p.RpcId == rpc)
                     .OrderBy(p => p.ProcessId)
                     .Select((p, index) => new ProcessDetail {
@@ -137,8 +137,8 @@ public class UserSessionQueryService
                     RpcId = rpc,
                     LoginTime = web?.CreationTime,
                     LastHeartbeat = web?.LastHeartbeatTime,
-                    ProcessCount = cdb.Count,
-                    Processes = cdb,
+                    ProcessCount = processes.Count,
+                    Processes = processes,
                     CurrentDatabase = normalizedDb,
                     IsWebActive = web != null,
                     CanTerminate = canTerminate,

@@ -52,14 +52,14 @@ public class UserSessionState : IUserSessionContext
     /// </summary>
     public void Hydrate(System.Security.Claims.ClaimsPrincipal user)
     {
-        var nameId = user.Identity?.Name;
-        var contractId = user.FindFirst("contract_number")?.Value;
-        var dbId = user.FindFirst("active_database")?.Value;
+        var username = user.Identity?.Name;
+        var contractNumber = user.FindFirst("contract_number")?.Value;
+        var activeDatabase = user.FindFirst("active_database")?.Value;
 
         // Empty or missing claims leave earlier values in place rather than clearing them.
-        if (!string.IsNullOrEmpty(nameId)) Username = nameId;
-        if (!string.IsNullOrEmpty(contractId)) ContractNumber = contractId;
-        if (!string.IsNullOrEmpty(dbId)) ActiveDatabase = dbId;
+        if (!string.IsNullOrEmpty(username)) Username = username;
+        if (!string.IsNullOrEmpty(contractNumber)) ContractNumber = contractNumber;
+        if (!string.IsNullOrEmpty(activeDatabase)) ActiveDatabase = activeDatabase;
     }
 
     /// <summary>
