@@ -49,7 +49,7 @@ public sealed class AccountController : Controller
         if (!string.IsNullOrEmpty(username))
         {
             // Marks the session as timed out rather than stopping it, unlike logout.
-            _broadwayManager.MarkedAsTimedOut(username);
+            _broadwayManager.MarkAsTimedOut(username);
         }
         
         await HttpContext.SignOutAsync(CookieAuthenticationDefaults.AuthenticationScheme);

@@ -94,7 +94,7 @@ public sealed class BroadwayManager : IDisposable
     /// Reports the session as timed out to its other pages; the desktop keeps running until the
     /// user signs in again.
     /// </summary>
-    public void MarkedAsTimedOut(string username)
+    public void MarkAsTimedOut(string username)
     {
         lock (_sessions)
         {
