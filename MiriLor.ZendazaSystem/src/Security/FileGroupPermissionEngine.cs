@@ -67,12 +67,10 @@ namespace MiriLor.ZendazaSystem.Security
             var groupFile = EnsureGroupFileExists(groupName);
 
             // Read all non-empty lines and parse into string collection
-            var users = System.IO.File.ReadAllLines(groupFile)
+            return System.IO.File.ReadAllLines(groupFile)
                 .Select(l => l.Trim())
                 .Where(l => !string.IsNullOrEmpty(l))
                 .ToArray();
-
-            return users;
         }
 
         public void AddUserToGroup(string username, string groupName)

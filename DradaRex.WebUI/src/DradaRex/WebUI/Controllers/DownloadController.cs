@@ -21,8 +21,7 @@ public class DownloadController : Controller
         // baseDir keeps the identity's casing and is not normalised, while fullPath is; the prefix
         // test below needs both to have the same form.
         var baseDir = Path.Combine("/usr/local/mulidata/rpc/", currentUser, "download");
-        var path = Path.Combine(baseDir, filename);
-        var fullPath = Path.GetFullPath(path);
+        var fullPath = Path.GetFullPath(Path.Combine(baseDir, filename));
 
         // Prevent path traversal
         if (!fullPath.StartsWith(baseDir + Path.DirectorySeparatorChar))
@@ -74,8 +73,7 @@ public class DownloadController : Controller
         {
             foreach (var filename in filenames)
             {
-                var path = Path.Combine(baseDir, filename);
-                var fullPath = Path.GetFullPath(path);
+                var fullPath = Path.GetFullPath(Path.Combine(baseDir, filename));
 
                 // Prevent path traversal and check existence
                 if (fullPath.StartsWith(baseDir + Path.DirectorySeparatorChar) && System.IO.File.Exists(fullPath))

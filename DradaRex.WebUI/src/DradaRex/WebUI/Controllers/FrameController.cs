@@ -47,8 +47,7 @@ public class FrameController : Controller
         // null and relies on the download link.
         if (fileType == ".txt")
         {
-            var raw = await System.IO.File.ReadAllTextAsync(filePath);
-            content = raw;
+            content = await System.IO.File.ReadAllTextAsync(filePath);
         }
 
         var model = new DocumentViewerViewModel
