@@ -36,7 +36,7 @@ public class CommonControlsController : ControllerBase
             if (string.IsNullOrEmpty(username))
                 return Unauthorized();
 
-            if (!_groups.IsInGroup(username, "zendaza_admins"))
+            if (!_groups.IsInGroup(username, UserGroups.ZendazaAdmin))
                 return Forbid();
 
             await _cdbControls.SetLicenseLimitAsync(

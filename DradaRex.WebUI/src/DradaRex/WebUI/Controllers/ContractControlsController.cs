@@ -44,7 +44,7 @@ public class ContractControlsController : ControllerBase
         if (string.IsNullOrEmpty(username)) return Unauthorized();
         // Only members of zendaza_admins can change limits; reading via Get needs only
         // authentication.
-        if (!_groups.IsInGroup(username, "zendaza_admins")) return Forbid();
+        if (!_groups.IsInGroup(username, UserGroups.ZendazaAdmin)) return Forbid();
 
         // Syncs first so the writes go to the user's active database.
         await SyncActiveDatabaseAsync();

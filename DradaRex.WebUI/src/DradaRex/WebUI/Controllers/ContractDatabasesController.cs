@@ -47,7 +47,7 @@ public class ContractDatabasesController : ControllerBase
         }
         // Only members of zendaza_admins may change the list; the check runs before anything is read
         // or written.
-        if (!_groups.IsInGroup(username, "zendaza_admins"))
+        if (!_groups.IsInGroup(username, UserGroups.ZendazaAdmin))
         {
             return Forbid();
         }
@@ -134,7 +134,7 @@ public class ContractDatabasesController : ControllerBase
             return Unauthorized();
         }
         // Progress polling carries the same admin check as saving.
-        if (!_groups.IsInGroup(username, "zendaza_admins"))
+        if (!_groups.IsInGroup(username, UserGroups.ZendazaAdmin))
         {
             return Forbid();
         }

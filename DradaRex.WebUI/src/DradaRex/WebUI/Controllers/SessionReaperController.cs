@@ -31,7 +31,7 @@ public class SessionReaperController : ControllerBase
         }
 
         // Saving limits requires sys_admins membership; being signed in alone gets Forbid.
-        if (!_groups.IsInGroup(username, "sys_admins"))
+        if (!_groups.IsInGroup(username, UserGroups.SysAdmin))
         {
             return Forbid();
         }

@@ -66,11 +66,11 @@ public class UserGroupsController : ControllerBase
         if (string.IsNullOrEmpty(actor)) return Unauthorized();
 
         // Group management is a zendaza_admins capability.
-        if (!_groups.IsInGroup(actor, "zendaza_admins")) return Forbid();
+        if (!_groups.IsInGroup(actor, UserGroups.ZendazaAdmin)) return Forbid();
         return null;
     }
 
-    private static bool IsKnownGroup(string group) => group is "sys_admins" or "zendaza_admins";
+    private static bool IsKnownGroup(string group) => group is UserGroups.SysAdmin or UserGroups.ZendazaAdmin;
 
     private async Task<GroupMembership> BuildAsync(string group)
     {

@@ -126,7 +126,7 @@ namespace DradaRex.WebUI.Components.Layout
                 __builder2.OpenComponent<Components.Security.ZendazaSecurityGroup>(45);
                 // Group name is matched as this exact string literal. It must equal the group as
                 // stored by the security system.
-                __builder2.AddComponentParameter(46, "GroupName", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("sys_admins"));
+                __builder2.AddComponentParameter(46, "GroupName", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(UserGroups.SysAdmin));
                 __builder2.AddAttribute(47, "InGroup", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
                 {
                     __builder3.OpenElement(48, "div");

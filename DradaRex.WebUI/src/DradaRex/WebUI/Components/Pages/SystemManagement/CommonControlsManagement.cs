@@ -2,6 +2,7 @@ using DradaRex.WebUI.Client.Components;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MiriLor.ZendazaSystem.Control;
+using MiriLor.ZendazaSystem.Security;
 
 namespace DradaRex.WebUI.Components.Pages.SystemManagement;
 
@@ -19,5 +20,5 @@ public class CommonControlsManagement : ComponentBase
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder) =>
-        ManagementSection.Render<CommonControlsEditor>(builder, "zendaza_admins", "InitialLimit", _limit);
+        ManagementSection.Render<CommonControlsEditor>(builder, UserGroups.ZendazaAdmin, "InitialLimit", _limit);
 }

@@ -3,6 +3,7 @@ using DradaRex.WebUI.Contracts;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MiriLor.ZendazaSystem.Control;
+using MiriLor.ZendazaSystem.Security;
 
 namespace DradaRex.WebUI.Components.Pages.SystemManagement;
 
@@ -26,5 +27,5 @@ public class ContractControlsManagement : ComponentBase
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder) =>
-        ManagementSection.Render<ContractControlsEditor>(builder, "zendaza_admins", "InitialSettings", _settings);
+        ManagementSection.Render<ContractControlsEditor>(builder, UserGroups.ZendazaAdmin, "InitialSettings", _settings);
 }

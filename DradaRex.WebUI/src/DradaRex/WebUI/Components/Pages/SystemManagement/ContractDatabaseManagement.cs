@@ -3,6 +3,7 @@ using DradaRex.WebUI.Contracts;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MiriLor.DatabaseORM.Utilities;
+using MiriLor.ZendazaSystem.Security;
 
 namespace DradaRex.WebUI.Components.Pages.SystemManagement;
 
@@ -19,5 +20,5 @@ public class ContractDatabaseManagement : ComponentBase
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder) =>
-        ManagementSection.Render<ContractDatabaseEditor>(builder, "zendaza_admins", "InitialDatabases", _databases);
+        ManagementSection.Render<ContractDatabaseEditor>(builder, UserGroups.ZendazaAdmin, "InitialDatabases", _databases);
 }

@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Options;
 using MiriLor.ZendazaSystem.Configuration;
+using MiriLor.ZendazaSystem.Security;
 
 namespace DradaRex.WebUI.Components.Pages.SystemManagement;
 
@@ -31,5 +32,5 @@ public class SessionReaperManagement : ComponentBase
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder) =>
-        ManagementSection.Render<SessionReaperEditor>(builder, "sys_admins", "InitialSettings", _settings);
+        ManagementSection.Render<SessionReaperEditor>(builder, UserGroups.SysAdmin, "InitialSettings", _settings);
 }

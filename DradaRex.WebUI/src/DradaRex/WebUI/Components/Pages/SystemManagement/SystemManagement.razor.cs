@@ -48,7 +48,7 @@ public class SystemManagement : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<ZendazaPageGuard>(0);
-        builder.AddComponentParameter(1, "GroupName", "sys_admins");
+        builder.AddComponentParameter(1, "GroupName", UserGroups.SysAdmin);
         builder.CloseComponent();
 
         builder.OpenElement(2, "div");

@@ -24,8 +24,8 @@ public class UserGroupManagement : ComponentBase
     [Inject]
     private LoginDbContext LoginDb { get; set; } = default!;
 
-    private readonly string[] _availableGroups = new[] { "sys_admins", "zendaza_admins" };
-    private readonly string _initialGroup = "sys_admins";
+    private readonly string[] _availableGroups = new[] { UserGroups.SysAdmin, UserGroups.ZendazaAdmin };
+    private readonly string _initialGroup = UserGroups.SysAdmin;
     private GroupMembership _membership = new();
     private string[] _protectedUsers = [];
 
@@ -48,7 +48,7 @@ public class UserGroupManagement : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<ZendazaComponentGuard>(0);
-        builder.AddComponentParameter(1, "GroupName", "zendaza_admins");
+        builder.AddComponentParameter(1, "GroupName", UserGroups.ZendazaAdmin);
         builder.AddAttribute(2, "ChildContent", (RenderFragment)(content =>
         {
             content.OpenComponent<UserGroupEditor>(3);
