@@ -73,8 +73,7 @@ static class Program
                     // The contract header is text-only; JSON output carries just the database
                     // list, so login_db and common states never reach JSON.
                     if (!json && !quiet) WriteContractHeader(c);
-                    if (c.LoginDatabase.State is not (StepState.Complete or StepState.Skipped) ||
-                        c.CommonDatabase.State is not (StepState.Complete or StepState.Skipped))
+                    if (c.LoginDatabase.State != StepState.Complete || c.CommonDatabase.State != StepState.Complete)
                         contractIncomplete = true;
                     databases.AddRange(c.Members);
                 }
