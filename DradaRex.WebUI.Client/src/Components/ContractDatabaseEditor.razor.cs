@@ -221,52 +221,64 @@ public partial class ContractDatabaseEditor : IDisposable
         _isSaving = true;
         _statusMessage = null;
 
-        var result = await Databases.SaveAsync(_databases);
-
-        if (result.Error is not null)
+        try
         {
-            _statusMessage = result.Error;
-            _statusClass = "alert-danger";
-            _isSaving = false;
-            return;
-        }
+            var result = await Databases.SaveAsync(_databases);
 
-        // Refresh from the server so the saved list is what was actually stored.
-        var databases = await Databases.GetAsync();
-        _databases = CloneDatabases(databases);
-        _savedDatabases = CloneDatabases(databases);
-
-        // With no provisioning tickets the save contained only renames or removals, so nothing
-        // needs polling.
-        if (result.Provisioning.Count == 0)
-        {
-            _statusMessage = "Contract database list saved successfully.";
-            _statusClass = "alert-success";
-            _isSaving = false;
-            return;
-        }
-
-        foreach (var ticket in result.Provisioning)
-        {
-            // A database can be saved twice while the first operation is still running. Show
-            // the newest operation and let the service decide whether to join or replace it.
-            _provisioning.RemoveAll(p => p.Database == ticket.Database);
-            _provisioning.Add(new ProvisioningProgress
+            if (result.Error is not null)
             {
-                OperationId = ticket.OperationId,
-                Database = ticket.Database,
-                State = ticket.WasAlreadyRunning ? "Running" : "Queued",
-                CurrentStep = ticket.WasAlreadyRunning ? "already in progress" : null
-            });
+                _statusMessage = result.Error;
+                _statusClass = "alert-danger";
+                _isSaving = false;
+                return;
+            }
+
+            // Refresh from the server so the saved list is what was actually stored.
+            var databases = await Databases.GetAsync();
+            _databases = CloneDatabases(databases);
+            _savedDatabases = CloneDatabases(databases);
+
+            // With no provisioning tickets the save contained only renames or removals, so nothing
+            // needs polling.
+            if (result.Provisioning.Count == 0)
+            {
+                _statusMessage = "Contract database list saved successfully.";
+                _statusClass = "alert-success";
+                _isSaving = false;
+                return;
+            }
+
+            foreach (var ticket in result.Provisioning)
+            {
+                // A database can be saved twice while the first operation is still running. Show
+                // the newest operation and let the service decide whether to join or replace it.
+                _provisioning.RemoveAll(p => p.Database == ticket.Database);
+                _provisioning.Add(new ProvisioningProgress
+                {
+                    OperationId = ticket.OperationId,
+                    Database = ticket.Database,
+                    State = ticket.WasAlreadyRunning ? "Running" : "Queued",
+                    CurrentStep = ticket.WasAlreadyRunning ? "already in progress" : null
+                });
+            }
+
+            _statusMessage = result.Provisioning.Count == 1
+                ? $"Building {result.Provisioning[0].Database}. This takes a few minutes."
+                : $"Building {result.Provisioning.Count} databases. This takes a few minutes.";
+            _statusClass = "alert-info";
+            _isSaving = false;
+
+            StartPolling();
         }
-
-        _statusMessage = result.Provisioning.Count == 1
-            ? $"Building {result.Provisioning[0].Database}. This takes a few minutes."
-            : $"Building {result.Provisioning.Count} databases. This takes a few minutes.";
-        _statusClass = "alert-info";
-        _isSaving = false;
-
-        StartPolling();
+        catch
+        {
+            _statusMessage = "The save could not be completed. Reload to see what was stored.";
+            _statusClass = "alert-danger";
+        }
+        finally
+        {
+            _isSaving = false;
+        }
     }
 
     private CancellationTokenSource? _polling;

@@ -1,0 +1,71 @@
+using System.Net.Http.Json;
+using Bunit;
+using DradaRex.WebUI.Client.Components;
+using DradaRex.WebUI.Client.Services;
+using DradaRex.WebUI.Contracts;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace BackEnd.Tests.Web;
+
+/// <summary>
+/// System Management's contract database editor in the browser's place: its requests are answered by <see cref="Server"/>,
+/// and its poll asks every five seconds, as on the page.
+/// </summary>
+public sealed class ContractDatabaseEditorTests : BunitContext
+{
+    private static readonly List<ContractDatabaseInfo> Saved =
+        [new() { Database = "10014A", Name = "Company A" }, new() { Database = "10014B", Name = "Company B" }];
+
+    private static readonly TimeSpan Poll = TimeSpan.FromSeconds(15);
+
+    private Func<HttpRequestMessage, Task<object>> _respond = _ => Task.FromResult<object>(Saved);
+
+    public ContractDatabaseEditorTests() =>
+        Services.AddSingleton(new ContractDatabasesClient(new HttpClient(new Server(this)) { BaseAddress = new Uri("http://localhost") }));
+
+    [Fact]
+    public void A_save_that_fails_in_transit_is_reported_and_can_be_tried_again()
+    {
+        _respond = request => request.Method == HttpMethod.Post ? throw new HttpRequestException("offline") : Task.FromResult<object>(Saved);
+        var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
+
+        Add(cut, "Company C");
+        Save(cut);
+
+        cut.WaitForAssertion(() => Assert.Contains("could not be completed", cut.Find("[role=status]").TextContent));
+        Assert.False(Button(cut, "Save Contract Databases").HasAttribute("disabled"));
+    }
+
+    /// <summary>Saves answer with <paramref name="tickets"/>, status requests with <paramref name="status"/>, lists with Saved.</summary>
+    private static Func<HttpRequestMessage, Task<object>> Answer(ProvisioningTicket[] tickets, Func<string, Task<ProvisioningProgress>> status) =>
+        async request => request.Method == HttpMethod.Post ? new SaveContractDatabasesResponse { Provisioning = tickets }
+            : request.RequestUri!.AbsolutePath.StartsWith("/api/contract-databases/provisioning/")
+                ? await status(request.RequestUri.Segments[^1])
+                : Saved;
+
+    private static ProvisioningProgress Finished(string id, string database) =>
+        new() { OperationId = id, Database = database, State = "Succeeded", IsFinished = true };
+
+    private static AngleSharp.Dom.IElement Button(IRenderedComponent<ContractDatabaseEditor> cut, string text) =>
+        cut.FindAll("button").First(b => b.TextContent.Contains(text));
+
+    private static void Add(IRenderedComponent<ContractDatabaseEditor> cut, string name)
+    {
+        Button(cut, "Add Contract Database").Click();
+        cut.Find("#database-name").Change(name);
+        Button(cut, "Apply to List").Click();
+    }
+
+    private static void Save(IRenderedComponent<ContractDatabaseEditor> cut)
+    {
+        Button(cut, "Save Contract Databases").Click();
+        cut.Find(".modal input").Input("apply");
+        cut.Find(".modal .btn-danger").Click();
+    }
+
+    private sealed class Server(ContractDatabaseEditorTests test) : HttpMessageHandler
+    {
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            new() { Content = JsonContent.Create(await test._respond(request)) };
+    }
+}
