@@ -364,8 +364,14 @@ public partial class ContractDatabaseEditor : IDisposable
                     }
                 }
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (token.IsCancellationRequested)
             {
+            }
+            catch
+            {
+                _statusMessage = "Build progress could not be fetched. Reload to see whether the databases were built.";
+                _statusClass = "alert-danger";
+                await InvokeAsync(StateHasChanged);
             }
             finally
             {

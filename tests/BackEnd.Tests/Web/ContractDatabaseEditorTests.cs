@@ -36,6 +36,19 @@ public sealed class ContractDatabaseEditorTests : BunitContext
         Assert.False(Button(cut, "Save Contract Databases").HasAttribute("disabled"));
     }
 
+    [Fact]
+    public void A_poll_request_that_fails_shows_an_error()
+    {
+        _respond = Answer([new() { Database = "10014C", OperationId = "c" }],
+            _ => throw new HttpRequestException("offline"));
+        var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
+
+        Add(cut, "Company C");
+        Save(cut);
+
+        cut.WaitForAssertion(() => Assert.Contains("could not be fetched", cut.Find("[role=status]").TextContent), Poll);
+    }
+
     /// <summary>Saves answer with <paramref name="tickets"/>, status requests with <paramref name="status"/>, lists with Saved.</summary>
     private static Func<HttpRequestMessage, Task<object>> Answer(ProvisioningTicket[] tickets, Func<string, Task<ProvisioningProgress>> status) =>
         async request => request.Method == HttpMethod.Post ? new SaveContractDatabasesResponse { Provisioning = tickets }
