@@ -345,12 +345,11 @@ public partial class ContractDatabaseEditor : IDisposable
                     await InvokeAsync(StateHasChanged);
 
                     // Unknown outcomes are final, so they do not keep the loop alive. The list is
-                    // reloaded because a database appears in it only once its build has finished.
+                    // reloaded because a database appears in it only once its build has finished,
+                    // and as with Reload, unsaved changes are replaced only once the user agrees.
                     if (!anyRunning)
                     {
-                        var databases = await Databases.GetAsync();
-                        _databases = CloneDatabases(databases);
-                        _savedDatabases = CloneDatabases(databases);
+                        await InvokeAsync(ReloadAsync);
 
                         // Unknown and Rejected both count as failures here.
                         var allSucceeded = _provisioning.TrueForAll(p => p.State == "Succeeded");

@@ -49,6 +49,26 @@ public sealed class ContractDatabaseEditorTests : BunitContext
         cut.WaitForAssertion(() => Assert.Contains("could not be fetched", cut.Find("[role=status]").TextContent), Poll);
     }
 
+    [Fact]
+    public void A_rename_made_during_a_build_is_kept_unless_the_user_discards_it()
+    {
+        _respond = Answer([new() { Database = "10014C", OperationId = "c" }],
+            id => Task.FromResult(Finished(id, "10014C")));
+        var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
+        Add(cut, "Company C");
+        Save(cut);
+
+        cut.FindAll("button").Where(b => b.TextContent.Contains("Edit")).Last().Click();
+        cut.Find("#database-name").Change("Company B renamed");
+        Button(cut, "Apply to List").Click();
+
+        cut.WaitForAssertion(() => Assert.Contains("discard", cut.Find(".modal").TextContent), Poll);
+        Assert.Contains("Company B renamed", cut.Find("table").TextContent);
+        cut.Find(".modal .btn-outline-secondary").Click();
+        cut.WaitForAssertion(() => Assert.Contains("built and registered", cut.Find("[role=status]").TextContent));
+        Assert.Contains("Company B renamed", cut.Find("table").TextContent);
+    }
+
     /// <summary>Saves answer with <paramref name="tickets"/>, status requests with <paramref name="status"/>, lists with Saved.</summary>
     private static Func<HttpRequestMessage, Task<object>> Answer(ProvisioningTicket[] tickets, Func<string, Task<ProvisioningProgress>> status) =>
         async request => request.Method == HttpMethod.Post ? new SaveContractDatabasesResponse { Provisioning = tickets }
