@@ -309,16 +309,23 @@ public partial class ContractDatabaseEditor : IDisposable
                 // immediately.
                 while (await ticker.WaitForNextTickAsync(token))
                 {
-                    var anyRunning = false;
-
-                    for (var i = 0; i < _provisioning.Count; i++)
+                    // A save can replace or add entries while a request is out, so the pass runs over
+                    // a copy and each answer goes to its entry where that stands once it arrives.
+                    foreach (var progress in _provisioning.ToList())
                     {
-                        if (_provisioning[i].IsFinished)
+                        if (progress.IsFinished)
                         {
                             continue;
                         }
 
-                        var latest = await Databases.GetProvisioningAsync(_provisioning[i].OperationId);
+                        var latest = await Databases.GetProvisioningAsync(progress.OperationId);
+                        var i = _provisioning.IndexOf(progress);
+
+                        if (i < 0)
+                        {
+                            // A newer operation for the same database took its place.
+                            continue;
+                        }
 
                         if (latest is null)
                         {
@@ -336,7 +343,6 @@ public partial class ContractDatabaseEditor : IDisposable
                         else
                         {
                             _provisioning[i] = latest;
-                            anyRunning |= !latest.IsFinished;
                         }
                     }
 
@@ -344,10 +350,11 @@ public partial class ContractDatabaseEditor : IDisposable
                     // InvokeAsync.
                     await InvokeAsync(StateHasChanged);
 
-                    // Unknown outcomes are final, so they do not keep the loop alive. The list is
-                    // reloaded because a database appears in it only once its build has finished,
-                    // and as with Reload, unsaved changes are replaced only once the user agrees.
-                    if (!anyRunning)
+                    // Unknown outcomes are final, so they do not keep the loop alive; entries a save
+                    // added during the pass do. The list is reloaded because a database appears in it
+                    // only once its build has finished, and as with Reload, unsaved changes are
+                    // replaced only once the user agrees.
+                    if (!_provisioning.Exists(p => !p.IsFinished))
                     {
                         await InvokeAsync(ReloadAsync);
 

@@ -69,6 +69,37 @@ public sealed class ContractDatabaseEditorTests : BunitContext
         Assert.Contains("Company B renamed", cut.Find("table").TextContent);
     }
 
+    [Fact]
+    public void A_save_answered_while_the_poll_waits_keeps_one_entry_per_database()
+    {
+        var held = new TaskCompletionSource();
+        var asked = new TaskCompletionSource();
+        _respond = Answer([new() { Database = "10014C", OperationId = "c" }, new() { Database = "10014D", OperationId = "d" }], async id =>
+        {
+            if (id == "c" && !held.Task.IsCompleted)
+            {
+                asked.TrySetResult();
+                await held.Task;
+            }
+            return Finished(id, id == "c" ? "10014C" : "10014D");
+        });
+        var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
+        Add(cut, "Company C");
+        Add(cut, "Company D");
+        Save(cut);
+
+        // The build of C is saved again while the poll waits for C's status.
+        Assert.True(asked.Task.Wait(Poll));
+        _respond = Answer([new() { Database = "10014C", OperationId = "c", WasAlreadyRunning = true }], id => Task.FromResult(Finished(id, id == "c" ? "10014C" : "10014D")));
+        Add(cut, "Company C");
+        Save(cut);
+        cut.WaitForAssertion(() => Assert.Contains("Building 10014C", cut.Find("[role=status]").TextContent));
+        held.SetResult();
+
+        cut.WaitForAssertion(() => Assert.Contains("built and registered", cut.Find("[role=status]").TextContent), Poll * 2);
+        Assert.Equal(["10014C", "10014D"], cut.FindAll(".border.rounded-3 code").Select(c => c.TextContent).Order());
+    }
+
     /// <summary>Saves answer with <paramref name="tickets"/>, status requests with <paramref name="status"/>, lists with Saved.</summary>
     private static Func<HttpRequestMessage, Task<object>> Answer(ProvisioningTicket[] tickets, Func<string, Task<ProvisioningProgress>> status) =>
         async request => request.Method == HttpMethod.Post ? new SaveContractDatabasesResponse { Provisioning = tickets }
