@@ -229,7 +229,6 @@ public partial class ContractDatabaseEditor : IDisposable
             {
                 _statusMessage = result.Error;
                 _statusClass = "alert-danger";
-                _isSaving = false;
                 return;
             }
 
@@ -244,7 +243,6 @@ public partial class ContractDatabaseEditor : IDisposable
             {
                 _statusMessage = "Contract database list saved successfully.";
                 _statusClass = "alert-success";
-                _isSaving = false;
                 return;
             }
 
@@ -266,7 +264,6 @@ public partial class ContractDatabaseEditor : IDisposable
                 ? $"Building {result.Provisioning[0].Database}. This takes a few minutes."
                 : $"Building {result.Provisioning.Count} databases. This takes a few minutes.";
             _statusClass = "alert-info";
-            _isSaving = false;
 
             StartPolling();
         }
