@@ -53,7 +53,7 @@ public sealed class ContractDatabaseEditorTests : BunitContext
     public void A_rename_made_during_a_build_is_kept_unless_the_user_discards_it()
     {
         _respond = Answer([new() { Database = "10014C", OperationId = "c" }],
-            id => Task.FromResult(Finished(id, "10014C")));
+            id => Task.FromResult(Finished(id)));
         var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
         Add(cut, "Company C");
         Save(cut);
@@ -81,7 +81,7 @@ public sealed class ContractDatabaseEditorTests : BunitContext
                 asked.TrySetResult();
                 await held.Task;
             }
-            return Finished(id, id == "c" ? "10014C" : "10014D");
+            return Finished(id);
         });
         var cut = Render<ContractDatabaseEditor>(p => p.Add(e => e.InitialDatabases, Saved));
         Add(cut, "Company C");
@@ -90,7 +90,7 @@ public sealed class ContractDatabaseEditorTests : BunitContext
 
         // The build of C is saved again while the poll waits for C's status.
         Assert.True(asked.Task.Wait(Poll));
-        _respond = Answer([new() { Database = "10014C", OperationId = "c", WasAlreadyRunning = true }], id => Task.FromResult(Finished(id, id == "c" ? "10014C" : "10014D")));
+        _respond = Answer([new() { Database = "10014C", OperationId = "c", WasAlreadyRunning = true }], id => Task.FromResult(Finished(id)));
         Add(cut, "Company C");
         Save(cut);
         cut.WaitForAssertion(() => Assert.Contains("Building 10014C", cut.Find("[role=status]").TextContent));
@@ -107,8 +107,9 @@ public sealed class ContractDatabaseEditorTests : BunitContext
                 ? await status(request.RequestUri.Segments[^1])
                 : Saved;
 
-    private static ProvisioningProgress Finished(string id, string database) =>
-        new() { OperationId = id, Database = database, State = "Succeeded", IsFinished = true };
+    /// <summary>Operation "c" builds 10014C, "d" 10014D.</summary>
+    private static ProvisioningProgress Finished(string id) =>
+        new() { OperationId = id, Database = "10014" + id.ToUpperInvariant(), State = "Succeeded", IsFinished = true };
 
     private static AngleSharp.Dom.IElement Button(IRenderedComponent<ContractDatabaseEditor> cut, string text) =>
         cut.FindAll("button").First(b => b.TextContent.Contains(text));
